@@ -1,0 +1,53 @@
+using System;
+using BrariVan.Framework.ErrorHandling;
+using System.Runtime.Serialization;
+
+namespace BrariVan.Business.Inventory
+{
+    /// <summary>
+    /// Defines an exception thrown by Inventory methods when an expected Product
+    /// is not found.
+    /// </summary>
+    [Serializable]
+    public class ProductNotFoundException : InventoryException
+    {
+        #region Constructors
+
+        public ProductNotFoundException()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new <see cref="ProductNotFoundException"/> maintaining the specified inputs.
+        /// </summary>
+        /// <param name="code">The error code to use when handling this <see cref="Exception"/>.</param>
+        /// <param name="parameters">The list of parameters to use when generating the user-friendly message.</param>
+        public ProductNotFoundException(ErrorCode code, params object[] parameters)
+            : base(code, parameters)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new <see cref="ProductNotFoundException"/> maintaining the specified inputs.
+        /// </summary>
+        /// <param name="wrappedException">The Exception containing the original error message or condition.</param>
+        /// <param name="code">The error code to use when handling this <see cref="Exception"/>.</param>
+        /// <param name="parameters">The list of parameters to use when generating the user-friendly message.</param>
+        public ProductNotFoundException(Exception wrappedException, ErrorCode code, params object[] parameters)
+            : base(wrappedException, code, parameters)
+        {
+        }
+
+        public ProductNotFoundException(Exception wrappedException)
+            : base(wrappedException)
+        {
+        }
+
+        protected ProductNotFoundException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        #endregion Constructors
+    }
+}

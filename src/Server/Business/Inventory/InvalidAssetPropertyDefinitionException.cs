@@ -1,0 +1,53 @@
+using System;
+using BrariVan.Framework.ErrorHandling;
+using System.Runtime.Serialization;
+
+namespace BrariVan.Business.Inventory
+{
+    /// <summary>
+    /// Defines an exception thrown by Inventory methods when an expected AssetPropertyDefinition
+    /// is not of its expected type.
+    /// </summary>
+    [Serializable]
+    public class InvalidAssetPropertyDefinitionException : InventoryException
+    {
+        #region Constructors
+
+        public InvalidAssetPropertyDefinitionException()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new <see cref="InvalidAssetPropertyDefinitionException"/> maintaining the specified inputs.
+        /// </summary>
+        /// <param name="code">The error code to use when handling this <see cref="Exception"/>.</param>
+        /// <param name="parameters">The list of parameters to use when generating the user-friendly message.</param>
+        public InvalidAssetPropertyDefinitionException(ErrorCode code, params object[] parameters)
+            : base(code, parameters)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new <see cref="InvalidAssetPropertyDefinitionException"/> maintaining the specified inputs.
+        /// </summary>
+        /// <param name="wrappedException">The Exception containing the original error message or condition.</param>
+        /// <param name="code">The error code to use when handling this <see cref="Exception"/>.</param>
+        /// <param name="parameters">The list of parameters to use when generating the user-friendly message.</param>
+        public InvalidAssetPropertyDefinitionException(Exception wrappedException, ErrorCode code, params object[] parameters)
+            : base(wrappedException, code, parameters)
+        {
+        }
+
+        public InvalidAssetPropertyDefinitionException(Exception wrappedException)
+            : base(wrappedException)
+        {
+        }
+
+        protected InvalidAssetPropertyDefinitionException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        #endregion Constructors
+    }
+}
