@@ -79,8 +79,9 @@ namespace BrariVan.Business.Inventory
             StringConfigurationParameter configParameter = Inventory.Configuration.GetStringParameter(parameterName);
             if (configParameter != null)
             {
-                if (!bool.TryParse(configParameter.Value, out value) && BrariVan.Utility.Common.Logging.Log.IsDebugLoggingEnabled)
+                if (!bool.TryParse(configParameter.Value, out value))
                 {
+                    value = defaultValue;
                     BrariVan.Utility.Common.Logging.Log.Debug("Error getting {0} from configuration file.  Setting to default value {1}", parameterName, defaultValue);
                 }
             }

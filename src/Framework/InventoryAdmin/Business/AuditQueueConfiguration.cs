@@ -175,11 +175,11 @@ namespace BrariVan.Business.Inventory
                         this._enabled = Convert.ToBoolean( enableState );
 
                         int autoRefreshState = 1;
-                        int.TryParse( iNIWrapper.GetINIValue( _auditQueueConfigSectionName, _auditQueueConfigSubSectionAuditRefreshKey ), out autoRefreshState );
+                        autoRefreshState = int.TryParse( iNIWrapper.GetINIValue( _auditQueueConfigSectionName, _auditQueueConfigSubSectionAuditRefreshKey ), out autoRefreshState ) ? autoRefreshState : 1;
                         this._autoRefresh = Convert.ToBoolean(autoRefreshState);
 
                         int autoRefreshHistoryState = 1;
-                        int.TryParse(iNIWrapper.GetINIValue(_auditQueueConfigSectionName, _auditQueueConfigSubSectionAutoRefreshHistoryKey), out autoRefreshHistoryState);
+                        autoRefreshHistoryState = int.TryParse(iNIWrapper.GetINIValue(_auditQueueConfigSectionName, _auditQueueConfigSubSectionAutoRefreshHistoryKey), out autoRefreshHistoryState) ? autoRefreshHistoryState : 1;
                         this._autoRefreshHistory = Convert.ToBoolean(autoRefreshHistoryState);
                     }
                     finally

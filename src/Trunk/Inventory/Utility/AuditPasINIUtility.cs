@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using BrariVan.Utility.Common;
+
+namespace BrariVan.Business.Inventory
+{
+    /// <summary>
+    /// Reads and writes the credentials of the AuditPAS.ini file, which is kept encrypted (AES with the component's key;
+    /// the random IV leads the encrypted bytes). Empty content reads as empty values.
+    /// </summary>
+    public class AuditPasINIUtility
+    {
+        #region Constants
+        private const string _iniFileName = "AuditPAS.ini";
+        private const string _installSectionName = "Install";
+        private const string _shareSectionName = "Share";
+        private const string _userNameKey = "UserName";
+        private const string _passwordKey = "Password";
+        private static readonly byte[] _componentKey = SHA256.HashData(Encoding.UTF8.GetBytes("BrariVan.Business.Inventory.AuditPAS"));
+        #endregion
+
+        #region Members
+        private readonly byte[] _iniContent;
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AuditPasINIUtility"/> class from the encrypted file.
+        /// </summary>
+        /// <param name="encryptedContent">The encrypted bytes of AuditPAS.ini.</param>
+        public AuditPasINIUtility(byte[] encryptedContent)
+        {
+            _iniContent = Decrypt(encryptedContent);
+            INIWrapper iniFile = INIHandler.ConvertByteArrayToFile(_iniFileName, _iniContent);
+            try
+            {
+                InstallUserName = iniFile.GetINIValue(_installSectionName, _userNameKey);
+                InstallPassword = iniFile.GetINIValue(_installSectionName, _passwordKey);
+                ShareUserName = iniFile.GetINIValue(_shareSectionName, _userNameKey);
+                SharePassword = iniFile.GetINIValue(_shareSectionName, _passwordKey);
+            }
+            finally
+            {
+                iniFile.DeleteTemporaryINIFile();
+            }
+        }
+        #endregion
+
+        #region Properties
+        public string InstallUserName { get; set; }
+
+        public string InstallPassword { get; set; }
+
+        public string ShareUserName { get; set; }
+
+        public string SharePassword { get; set; }
+        #endregion
+
+        #region Public Methods
+        /// <summary>
+        /// Gets the file with the current values, encrypted.
+        /// </summary>
+        public Stream EncryptedFile()
+        {
+            INIWrapper iniFile = INIHandler.ConvertByteArrayToFile(_iniFileName, _iniContent);
+            try
+            {
+                iniFile.WriteINIValue(_installSectionName, _userNameKey, InstallUserName);
+                iniFile.WriteINIValue(_installSectionName, _passwordKey, InstallPassword);
+                iniFile.WriteINIValue(_shareSectionName, _userNameKey, ShareUserName);
+                iniFile.WriteINIValue(_shareSectionName, _passwordKey, SharePassword);
+                using (Aes aes = Aes.Create())
+                {
+                    aes.Key = _componentKey;
+                    return new MemoryStream(aes.IV.Concat(aes.EncryptCbc(INIHandler.ConvertINIFileToByteArray(iniFile), aes.IV)).ToArray());
+                }
+            }
+            finally
+            {
+                iniFile.DeleteTemporaryINIFile();
+            }
+        }
+        #endregion
+
+        #region Private Methods
+        private static byte[] Decrypt(byte[] encryptedContent)
+        {
+            if (encryptedContent == null || encryptedContent.Length == 0)
+            {
+                return new byte[0];
+            }
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = _componentKey;
+                return aes.DecryptCbc(encryptedContent.AsSpan(16), encryptedContent.AsSpan(0, 16));
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the maker's configuration API (BrariVan.Core.Configuration): the base of a component's other
+// (not handler-managed) configuration.
+namespace BrariVan.Core.Configuration
+{
+    public class OtherComponentConfiguration
+    {
+        private readonly string _componentName;
+
+        protected OtherComponentConfiguration(string componentName)
+        {
+            _componentName = componentName;
+        }
+
+        public string ComponentName
+        {
+            get { return _componentName; }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the maker's data access object for AuditQueue (BrariVan.Core.DAO.Inventory) over the in-memory store.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BrariVan.Core.BOM;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.BOM.Inventory;
+
+namespace BrariVan.Core.DAO.Inventory
+{
+    public class AuditQueueDAO : BaseDAO<AuditQueue>
+    {
+        private static readonly AuditQueueDAO _instance = new AuditQueueDAO();
+
+        public static AuditQueueDAO Instance()
+        {
+            return _instance;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the maker's count of a file's audited installations (BrariVan.Core.DAO.Inventory) over the in-memory store.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BrariVan.Core.BOM;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.BOM.Inventory;
+
+namespace BrariVan.Core.DAO.Inventory
+{
+    public class InstalledFileCountDAO : BaseDAO<InstalledFileCount>
+    {
+        private static readonly InstalledFileCountDAO _instance = new InstalledFileCountDAO();
+
+        public static InstalledFileCountDAO Instance()
+        {
+            return _instance;
+        }
+
+        public new InstalledFileCount Retrieve(DBSession session, object id)
+        {
+            int fileId = System.Convert.ToInt32(id);
+            List<AuditedFile> installations = session.Query<AuditedFile>().Where(o => o.FileId == fileId).ToList();
+            return new InstalledFileCount { Id = fileId, LicensedCount = installations.Count(o => o.IsLicensed), UnlicensedCount = installations.Count(o => !o.IsLicensed) };
+        }
+    }
+}

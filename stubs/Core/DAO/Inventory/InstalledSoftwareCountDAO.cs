@@ -1,0 +1,27 @@
+// Stand-in for the maker's count of a program's audited installations (BrariVan.Core.DAO.Inventory) over the in-memory store.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BrariVan.Core.BOM;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.BOM.Inventory;
+
+namespace BrariVan.Core.DAO.Inventory
+{
+    public class InstalledSoftwareCountDAO : BaseDAO<InstalledSoftwareCount>
+    {
+        private static readonly InstalledSoftwareCountDAO _instance = new InstalledSoftwareCountDAO();
+
+        public static InstalledSoftwareCountDAO Instance()
+        {
+            return _instance;
+        }
+
+        public new InstalledSoftwareCount Retrieve(DBSession session, object id)
+        {
+            int programId = System.Convert.ToInt32(id);
+            List<AuditedSoftware> installations = session.Query<AuditedSoftware>().Where(o => o.ProgramId == programId).ToList();
+            return new InstalledSoftwareCount { Id = programId, LicensedCount = installations.Count(o => o.IsLicensed), UnlicensedCount = installations.Count(o => !o.IsLicensed) };
+        }
+    }
+}

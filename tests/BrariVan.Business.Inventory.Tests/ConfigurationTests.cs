@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using BrariVan.Core.BOM.Configuration;
+using BrariVan.Core.Credential;
+using BrariVan.Core.DAO.Configuration;
+using BrariVan.Core.DataAccess;
+using Xunit;
+
+namespace BrariVan.Business.Inventory.Tests
+{
+    /// <summary>
+    /// The configuration jobs, run through Inventory.ConfigurationManager on a copy of the shipped configuration.
+    /// </summary>
+    [Collection("Store")]
+    public class ConfigurationTests : IDisposable
+    {
+        private readonly string _folder = StoreCollection.Reset();
+        private readonly SecurityCredentials _credentials = new SecurityCredentials(1, "admin");
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("BRARIVAN_CONFIGURATION_PATH", null);
+            Directory.Delete(_folder, true);
+        }
+
+        [Fact]
+        public void IniHandler_SavesIntoItsSectionsAndReloads()
+        {
+            File.WriteAllText(Path.Combine(_folder, "MonitorConfig"), "");
+            AuditQueueConfiguration queue = Inventory.ConfigurationManager.GetAuditQueueConfiguration();
+            Assert.True(queue.AutoRefresh && queue.AutoRefreshHistory && !queue.Enabled);
+
+            queue.Enabled = true;
+            queue.AutoRefresh = false;
+            queue.SaveChanges();
+
+            string text = File.ReadAllText(Path.Combine(_folder, "MonitorConfig")).Replace("\r", "");
+            Assert.Contains("[Audit Scheduler]\nEnabled=1", text);
+            Assert.Contains("[Audit Queue]\nAuto Refresh=0", text);
+            AuditQueueConfiguration reloaded = Inventory.ConfigurationManager.GetAuditQueueConfiguration();
+            Assert.True(reloaded.Enabled && !reloaded.AutoRefresh && reloaded.AutoRefreshHistory);
+        }
+
+        [Fact]
+        public void DatabaseEntryHandler_CreatesItsEntrySavesAndReloads()
+        {
+            NetworkDomainConfigurationHandler handler = Inventory.ConfigurationManager.GetNetworkDomainConfiguration(_credentials);
+            Assert.Empty(handler.NetworkDomainCollection);
+            using (DBSession session = DBSession.OpenNew(_credentials).Connect())
+            {
+                Assert.NotNull(ConfigurationEntryDAO.Instance().GetConfigurationEntryByKeyName(session, "AMUnScheduledDomainList"));
+            }
+
+            NetworkDomainCollection domains = new NetworkDomainCollection();
+            domains.Add(new NetworkDomain("corp,admin,secret"));
+            domains.Add(new NetworkDomain("lab,root,toor"));
+            handler.NetworkDomainCollection = domains;
+            handler.SaveChanges();
+
+            NetworkDomain reloaded = Inventory.ConfigurationManager.GetNetworkDomainConfiguration(_credentials).NetworkDomainCollection[1];
+            Assert.Equal(new[] { "lab", "root", "toor" }, new[] { reloaded.DomainName, reloaded.LoginName, reloaded.Password });
+            Assert.Equal(new[] { "corp", "lab" }, Inventory.ConfigurationManager.GetAssetDiscovery(_credentials).NetworkDomains.Select(d => d.DomainName));
+        }
+
+        [Fact]
+        public void ComponentConfigurationHandlers_FallBackToDefaultsOnBadValues()
+        {
+            string path = Path.Combine(_folder, "BrariVan.Business.Inventory.xml");
+            File.WriteAllText(path, File.ReadAllText(path)
+                .Replace("deleteBatchSize=\"10000\" deleteAuditsBatchSize=\"50\"", "deleteBatchSize=\"many\" deleteAuditsBatchSize=\"25\"")
+                .Replace("\"AllowExternalPONumbers\" value=\"true\"", "\"AllowExternalPONumbers\" value=\"maybe\""));
+
+            AssetMonitorConfiguration monitor = Inventory.ConfigurationManager.AssetMonitorConfiguration;
+            Assert.Equal(10000, monitor.DeleteBatchSize);
+            Assert.Equal(25, monitor.DeleteAuditsBatchSize);
+            Assert.True(Inventory.ConfigurationManager.General.AllowExternalPONumbers);
+        }
+
+        [Fact]
+        public void AuditPas_IsSavedEncryptedAndReloaded()
+        {
+            AuditPasConfiguration auditPas = Inventory.ConfigurationManager.AuditPasConfiguration;
+            Assert.Equal("", auditPas.InstallPassword);
+            auditPas.InstallUserName = "installer";
+            auditPas.InstallPassword = "s3cret-install";
+            auditPas.ShareUserName = "share";
+            auditPas.SharePassword = "s3cret-share";
+            auditPas.SaveChanges();
+
+            string stored = Encoding.UTF8.GetString(File.ReadAllBytes(Path.Combine(_folder, "AuditPAS")));
+            Assert.DoesNotContain("s3cret", stored);
+            Assert.DoesNotContain("installer", stored);
+            AuditPasConfiguration reloaded = Inventory.ConfigurationManager.AuditPasConfiguration;
+            Assert.Equal(new[] { "installer", "s3cret-install", "share", "s3cret-share" },
+                new[] { reloaded.InstallUserName, reloaded.InstallPassword, reloaded.ShareUserName, reloaded.SharePassword });
+        }
+
+        [Fact]
+        public void UserInteraction_ReadsSupportedModesFromShippedFile()
+        {
+            UserInteractionConfiguration userInteraction = Inventory.ConfigurationManager.UserInteractionConfiguration;
+
+            Assert.Equal(new[] { 0, 1, 2 }, userInteraction.SupportedAuditModes.Select(m => m.AuditModeID));
+            Assert.Equal(3001, userInteraction.SupportedAuditModes[0].AuditModeMetadataId);
+            Assert.Equal(new[] { 3101, 3102, 3103 }, userInteraction.SupportedAssetInfoPrompts.Select(p => p.AssetInfoPromptMetadataId));
+        }
+
+        [Fact]
+        public void OrganizationUnits_AreSavedAndReloaded()
+        {
+            OrganizationUnitsConfiguration handler = Inventory.ConfigurationManager.GetOrganizationUnitsConfiguration(_credentials);
+            Assert.Empty(handler.OrganizationUnitsCollection);
+            OrganizationUnitsCollection units = new OrganizationUnitsCollection();
+            units.Add(new OrganizationUnit("Sales Team,sam,pw1,\"\"OU=Sales Team,DC=example,DC=com\"\""));
+            units.Add(new OrganizationUnit("Lab,lee,pw2,\"\"OU=Lab,DC=example,DC=com\"\""));
+            handler.OrganizationUnitsCollection = units;
+            handler.SaveChanges();
+
+            OrganizationUnitsCollection reloaded = Inventory.ConfigurationManager.GetOrganizationUnitsConfiguration(_credentials).OrganizationUnitsCollection;
+            Assert.Equal(units.ToString(), reloaded.ToString());
+            Assert.Equal(new[] { "Sales Team", "sam", "pw1" }, new[] { reloaded[0].OrganizationalUnitName, reloaded[0].UserName, reloaded[0].Password });
+        }
+
+        [Fact]
+        public void Handlers_ReportTheirErrors()
+        {
+            MacAuditCommunicationsDataHandler macAudit = new MacAuditCommunicationsDataHandler();
+            macAudit.Protocol = MacAuditServerConnectionType.AFP;
+            macAudit.ServerName = "";
+            Assert.Equal("Server Name cannot be empty", Assert.Throws<ApplicationException>(() => macAudit.SaveChanges()).Message);
+
+            File.Delete(Path.Combine(_folder, "AuditPAS"));
+            Assert.Throws<ApplicationException>(() => Inventory.ConfigurationManager.AuditPasConfiguration);
+        }
+    }
+}
