@@ -50,7 +50,7 @@ namespace BrariVan.Business.Inventory.Tests
             Assert.Empty(handler.NetworkDomainCollection);
             using (DBSession session = DBSession.OpenNew(_credentials).Connect())
             {
-                Assert.NotNull(ConfigurationEntryDAO.Instance().GetConfigurationEntryByKeyName(session, "AMUnScheduledDomainList"));
+                Assert.True(ConfigurationEntryDAO.Instance().FindConfigurationEntriesByKeyName(session, new[] { "AMUnScheduledDomainList" }).ContainsEntryWithKeyName("AMUnScheduledDomainList"));
             }
 
             NetworkDomainCollection domains = new NetworkDomainCollection();
@@ -62,6 +62,20 @@ namespace BrariVan.Business.Inventory.Tests
             NetworkDomain reloaded = Inventory.ConfigurationManager.GetNetworkDomainConfiguration(_credentials).NetworkDomainCollection[1];
             Assert.Equal(new[] { "lab", "root", "toor" }, new[] { reloaded.DomainName, reloaded.LoginName, reloaded.Password });
             Assert.Equal(new[] { "corp", "lab" }, Inventory.ConfigurationManager.GetAssetDiscovery(_credentials).NetworkDomains.Select(d => d.DomainName));
+        }
+
+        [Fact]
+        public void AssetDiscovery_OnAnEmptyStoreSavesWhatTheDomainHandlerReads()
+        {
+            AssetDiscoveryConfiguration discovery = Inventory.ConfigurationManager.GetAssetDiscovery(_credentials);
+            Assert.Empty(discovery.NetworkDomains);
+
+            NetworkDomainCollection domains = new NetworkDomainCollection();
+            domains.Add(new NetworkDomain("corp,admin,secret"));
+            discovery.NetworkDomains = domains;
+            discovery.SaveChanges();
+
+            Assert.Equal("corp", Inventory.ConfigurationManager.GetNetworkDomainConfiguration(_credentials).NetworkDomainCollection.Single().DomainName);
         }
 
         [Fact]

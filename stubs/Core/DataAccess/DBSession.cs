@@ -90,9 +90,10 @@ namespace BrariVan.Core.DataAccess
             IsOpen = false;
         }
 
+        /// <summary>Ends a Connect() scope, keeping what is not saved yet; a session used without Connect() is closed.</summary>
         public void Dispose()
         {
-            if (_connections > 1)
+            if (_connections > 0)
             {
                 _connections--;
                 return;

@@ -1,5 +1,5 @@
 // Stand-in for the maker's configuration DAOs (BrariVan.Core.DAO.Configuration) over the in-memory store. The
-// configuration and data types asked for by a fixed name are found, or created in the session, under that name.
+// entries, configuration types and data types asked for by a fixed name are found, or created in the session, under that name.
 using System.Collections;
 using System.Linq;
 using BrariVan.Core.BOM.Configuration;
@@ -23,10 +23,18 @@ namespace BrariVan.Core.DAO.Configuration
             return entries;
         }
 
-        /// <summary>The entry with that key, or null.</summary>
+        /// <summary>The entry with that key, created empty when there is none.</summary>
         public ConfigurationEntry GetConfigurationEntryByKeyName(DBSession session, string keyName)
         {
-            return FindAll(session).FirstOrDefault(e => e.Key == keyName);
+            ConfigurationEntry entry = FindAll(session).FirstOrDefault(e => e.Key == keyName);
+            if (entry == null)
+            {
+                entry = new ConfigurationEntry();
+                entry.Key = keyName;
+                entry.ValueExtension = string.Empty;
+                Persist(session, entry);
+            }
+            return entry;
         }
     }
 
