@@ -12,7 +12,7 @@ namespace BrariVan.Core.Configuration
     {
         private const string ConfigurationPathVariable = "BRARIVAN_CONFIGURATION_PATH";
 
-        internal static string ConfigurationFolder
+        public static string ConfigurationFolder
         {
             get
             {

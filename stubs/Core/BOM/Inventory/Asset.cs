@@ -18,6 +18,7 @@ namespace BrariVan.Core.BOM.Inventory
         public string CompanyUniqueAssetId { get; set; }
         public bool ScheduledAuditEligible { get; set; }
         public bool IsIgnored { get; set; }
+        public bool RemoteControlEnabled { get; set; }
         public bool IsDeleted { get; set; }
         public int DeletedVersion { get; set; }
         public bool IsRetired { get; set; }

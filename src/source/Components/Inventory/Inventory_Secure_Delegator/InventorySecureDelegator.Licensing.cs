@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Barcode;
@@ -10,6 +12,7 @@ using BrariVan.Core.BOM.Common;
 using BrariVan.Core.BOM.Configuration;
 using BrariVan.Core.BOM.Inventory;
 using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.Configuration;
 using BrariVan.Core.Credential;
 using BrariVan.Core.DAO.Barcode;
 using BrariVan.Core.DAO.Common;
@@ -17,6 +20,7 @@ using BrariVan.Core.DAO.Configuration;
 using BrariVan.Core.DAO.Inventory;
 using BrariVan.Core.DAO.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
+using BrariVan.Core.Licensing;
 using BrariVan.Core.Search;
 
 namespace BrariVan.Business.Inventory
@@ -29,112 +33,224 @@ namespace BrariVan.Business.Inventory
         {
             InventorySecurableOperations.ViewAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: GetFileAttachment");
+            return System.IO.File.ReadAllBytes(ExistingAttachmentPath(asset, attachmentName));
         }
 
         public void DeleteFileAttachment(SecurityCredentials credentials, Asset asset, string attachmentName)
         {
             InventorySecurableOperations.DeleteAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: DeleteFileAttachment");
+            System.IO.File.Delete(ExistingAttachmentPath(asset, attachmentName));
         }
 
         public void DeleteFileAttachments(SecurityCredentials credentials, Asset asset)
         {
             InventorySecurableOperations.DeleteAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: DeleteFileAttachments");
+            DeleteAttachmentFolder(asset.Id);
         }
 
         public void DeleteFileAttachments(SecurityCredentials credentials, AssetIdCollection assetIds)
         {
             InventorySecurableOperations.DeleteAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: DeleteFileAttachments");
+            foreach (int assetId in assetIds)
+            {
+                DeleteAttachmentFolder(assetId);
+            }
         }
 
         public void CreateFileAttachment(SecurityCredentials credentials, byte[] fileContent, Asset asset, string attachmentName)
         {
             InventorySecurableOperations.AddAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: CreateFileAttachment");
+            string folder = AttachmentFolder(asset.Id);
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, attachmentName), fileContent);
         }
 
         public int LicenseAssetsForFile(SecurityCredentials credentials, DBSession dbSession, IdCollection assetIds, int fileId, bool shouldLicense, bool acquireLockFirst, out IdCollection failedToLockIds)
         {
             InventorySecurableOperations.EditAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: LicenseAssetsForFile");
+            IdCollection assetIdsToLicense = LockAssetsFirst(dbSession, assetIds, acquireLockFirst, out failedToLockIds);
+            return ChangeLicensed(AuditedFileDAO.Instance(), dbSession, f => f.FileId == fileId && assetIdsToLicense.Contains(f.AssetId), f => f.IsLicensed, (f, licensed) => f.IsLicensed = licensed, shouldLicense, InventoryErrorCode.LicenseAssetsForFile);
         }
 
         public int LicenseAssetsForFile(SecurityCredentials credentials, DBSession dbSession, IdCollection assetIds, int fileId, bool shouldLicense)
         {
             InventorySecurableOperations.EditAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: LicenseAssetsForFile");
+            IdCollection failedToLockIds;
+            return LicenseAssetsForFile(credentials, dbSession, assetIds, fileId, shouldLicense, false, out failedToLockIds);
         }
 
         public int LicenseAssetsForProgram(SecurityCredentials credentials, DBSession dbSession, IdCollection assetIds, int programId, bool shouldLicense, bool acquireLockFirst, out IdCollection failedToLockIds)
         {
             InventorySecurableOperations.EditAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: LicenseAssetsForProgram");
+            IdCollection assetIdsToLicense = LockAssetsFirst(dbSession, assetIds, acquireLockFirst, out failedToLockIds);
+            return ChangeLicensed(AuditedSoftwareDAO.Instance(), dbSession, p => p.ProgramId == programId && assetIdsToLicense.Contains(p.AssetId), p => p.IsLicensed, (p, licensed) => p.IsLicensed = licensed, shouldLicense, InventoryErrorCode.LicenseAssetsForProgram);
         }
 
         public int LicenseAssetsForProgram(SecurityCredentials credentials, DBSession dbSession, IdCollection assetIds, int programId, bool shouldLicense)
         {
             InventorySecurableOperations.EditAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: LicenseAssetsForProgram");
+            IdCollection failedToLockIds;
+            return LicenseAssetsForProgram(credentials, dbSession, assetIds, programId, shouldLicense, false, out failedToLockIds);
         }
 
         public int LicenseFilesForAsset(SecurityCredentials credentials, DBSession dbSession, IdCollection fileIds, int assetId, bool shouldLicense)
         {
             InventorySecurableOperations.EditAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: LicenseFilesForAsset");
+            return ChangeLicensed(AuditedFileDAO.Instance(), dbSession, f => f.AssetId == assetId && fileIds.Contains(f.FileId), f => f.IsLicensed, (f, licensed) => f.IsLicensed = licensed, shouldLicense, InventoryErrorCode.LicenseFilesForAsset);
         }
 
         public int LicenseProgramsForAsset(SecurityCredentials credentials, DBSession dbSession, IdCollection programIds, int assetId, bool shouldLicense)
         {
             InventorySecurableOperations.EditAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: LicenseProgramsForAsset");
+            return ChangeLicensed(AuditedSoftwareDAO.Instance(), dbSession, p => p.AssetId == assetId && programIds.Contains(p.ProgramId), p => p.IsLicensed, (p, licensed) => p.IsLicensed = licensed, shouldLicense, InventoryErrorCode.LicenseProgramsForAsset);
         }
 
         public string GetEncryptedAndEncodedPassword(SecurityCredentials credentials, string plainTextPassword, string encryptionKey)
         {
             InventorySecurableOperations.ViewAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: GetEncryptedAndEncodedPassword");
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(encryptionKey));
+                return System.Convert.ToBase64String(aes.IV.Concat(aes.EncryptCbc(Encoding.UTF8.GetBytes(plainTextPassword), aes.IV)).ToArray());
+            }
         }
 
         public int GetTotalRemoteControlLicenseCount(SecurityCredentials credentials, DBSession session)
         {
             InventorySecurableOperations.ViewAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: GetTotalRemoteControlLicenseCount");
+            return LicenseService.GetLicenseCount(_remoteControlFeature);
         }
 
         public int GetAllocatedRemoteControlLicenseCount(SecurityCredentials credentials, DBSession session)
         {
             InventorySecurableOperations.ViewAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: GetAllocatedRemoteControlLicenseCount");
+            return AssetDAO.Instance().FindAll(session).Count(a => a.RemoteControlEnabled && !a.IsDeleted);
         }
 
         public int GetAvailableRemoteControlLicenseCount(SecurityCredentials credentials, DBSession session)
         {
             InventorySecurableOperations.ViewAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: GetAvailableRemoteControlLicenseCount");
+            return Math.Max(0, GetTotalRemoteControlLicenseCount(credentials, session) - GetAllocatedRemoteControlLicenseCount(credentials, session));
         }
 
         public string GetAssetPreview(SecurityCredentials credentials, DBSession dbSession, int assetId, bool isComputer)
         {
             InventorySecurableOperations.ViewAsset.Demand(credentials);
 
-            throw new NotImplementedException("J15-J16: GetAssetPreview");
+            Asset asset = AssetDAO.Instance().Retrieve(dbSession, assetId);
+            StringBuilder preview = new StringBuilder();
+            preview.AppendLine("Name: " + asset.Name);
+            preview.AppendLine("Type: " + (asset.AssetType == null ? string.Empty : asset.AssetType.Name));
+            preview.AppendLine("Location: " + (asset.Location == null ? string.Empty : asset.Location.Name));
+            preview.AppendLine("User: " + (asset.User == null ? string.Empty : asset.User.Name));
+            preview.AppendLine("Department: " + (asset.Department == null ? string.Empty : asset.Department.Name));
+            if (isComputer)
+            {
+                List<Audit> audits = AuditDAO.Instance().FindAll(dbSession).Where(a => a.AssetId == assetId).ToList();
+                IdCollection fileIds = new IdCollection();
+                fileIds.AddRange(AuditedFileDAO.Instance().FindAll(dbSession).Where(f => f.AssetId == assetId).Select(f => f.FileId));
+                IdCollection programIds = new IdCollection();
+                programIds.AddRange(AuditedSoftwareDAO.Instance().FindAll(dbSession).Where(p => p.AssetId == assetId).Select(p => p.ProgramId));
+                preview.AppendLine("Audits: " + audits.Count + (audits.Count == 0 ? string.Empty : ", last on " + audits.Max(a => a.Date)));
+                preview.AppendLine("Programs: " + string.Join(", ", InstalledSoftwareDAO.Instance().Get(dbSession, programIds).Select(p => (p.Name + " " + p.Version).Trim())));
+                preview.AppendLine("Files: " + string.Join(", ", FileDAO.Instance().Get(dbSession, fileIds).Select(f => f.Name)));
+            }
+            return preview.ToString();
+        }
+
+        #endregion
+
+        #region Private Helpers (J15-J16)
+
+        private const string _remoteControlFeature = "RemoteControl";
+
+        /// <summary>
+        /// Locks the assets first when asked; returns the ids to work on, and those locked by another session in <paramref name="failedToLockIds"/>.
+        /// </summary>
+        private static IdCollection LockAssetsFirst(DBSession session, IdCollection assetIds, bool acquireLockFirst, out IdCollection failedToLockIds)
+        {
+            failedToLockIds = new IdCollection();
+            if (!acquireLockFirst)
+            {
+                return assetIds;
+            }
+            IdCollection lockedIds = new IdCollection();
+            foreach (int assetId in assetIds)
+            {
+                if (AssetDAO.Instance().Lock(session, AssetDAO.Instance().Retrieve(session, assetId)))
+                {
+                    lockedIds.Add(assetId);
+                }
+                else
+                {
+                    failedToLockIds.Add(assetId);
+                }
+            }
+            return lockedIds;
+        }
+
+        /// <summary>
+        /// Sets or clears the licensed mark of the selected audited files or programs; returns how many changed.
+        /// </summary>
+        private static int ChangeLicensed<T>(BaseDAO<T> dao, DBSession session, Func<T, bool> selects, Func<T, bool> isLicensed, Action<T, bool> setLicensed, bool shouldLicense, InventoryErrorCode errorCode) where T : BusinessObject
+        {
+            try
+            {
+                List<T> changing = dao.FindAll(session).Where(o => selects(o) && isLicensed(o) != shouldLicense).ToList();
+                foreach (T o in changing)
+                {
+                    setLicensed(o, shouldLicense);
+                    dao.Update(session, o);
+                }
+                return changing.Count;
+            }
+            catch (Exception e)
+            {
+                throw new InventoryException(e, errorCode);
+            }
+        }
+
+        /// <summary>
+        /// The folder of an asset's attachments: one folder an asset, in the folder that the AttachmentsFolder setting names
+        /// (a relative setting is resolved against the configuration folder).
+        /// </summary>
+        private static string AttachmentFolder(int assetId)
+        {
+            string attachmentsFolder = Inventory.Configuration.GetStringParameter("AttachmentsFolder").Value;
+            return System.IO.Path.Combine(RampComponentConfiguration.ConfigurationFolder, attachmentsFolder, assetId.ToString());
+        }
+
+        private static string ExistingAttachmentPath(Asset asset, string attachmentName)
+        {
+            string path = System.IO.Path.Combine(AttachmentFolder(asset.Id), attachmentName);
+            if (!System.IO.File.Exists(path))
+            {
+                throw new System.IO.FileNotFoundException("Asset " + asset.Id + " has no attachment named " + attachmentName + ".", path);
+            }
+            return path;
+        }
+
+        private static void DeleteAttachmentFolder(int assetId)
+        {
+            string folder = AttachmentFolder(assetId);
+            if (System.IO.Directory.Exists(folder))
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
         }
 
         #endregion
