@@ -1,6 +1,7 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Barcode): links between barcode tags and assets.
 using System;
 using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Core.BOM.Barcode
 {
@@ -13,5 +14,7 @@ namespace BrariVan.Core.BOM.Barcode
         public DateTime ScanDate { get; set; }
         public bool IsMatched { get; set; }
         public bool IsApplied { get; set; }
+        public string DeviceId { get; set; }
+        public LocationInfo Location { get; set; }
     }
 }
