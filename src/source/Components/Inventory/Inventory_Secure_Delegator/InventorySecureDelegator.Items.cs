@@ -202,10 +202,6 @@ namespace BrariVan.Business.Inventory
         {
             InventorySecurableOperations.ViewAsset.Demand(credentials);
 
-            if (_assetComponents == null)
-            {
-                throw new InvalidOperationException("LoadAllAssetComponents has to be called before GetComponentsBySystemAssetTypeId.");
-            }
             AssetComponentDefinitionCollection components = new AssetComponentDefinitionCollection();
             components.AddRange(_assetComponents.Where(c => c.SystemAssetTypeId == assetTypeId));
             return components;
