@@ -18,11 +18,16 @@ namespace InventoryHost
             Console.WriteLine("Instance: " + InventoryFactory.GetInstanceInformation());
 
             DBSession session = DBSession.OpenNew(credentials);
+            Asset laptop;
             using (session.Connect())
             {
                 AssetType computers = new AssetType { Name = "Computer", IsSystemType = true, IsComputer = true };
                 inventory.PersistAssetType(session, computers);
-                inventory.PersistAssetType(session, new AssetType { Name = "Laptop", Parent = computers });
+                AssetType laptops = new AssetType { Name = "Laptop", Parent = computers };
+                inventory.PersistAssetType(session, laptops);
+                laptop = inventory.BuildAsset(session, inventory.GetAssetTypeInfo(session, laptops.Id));
+                laptop.Name = "LAPTOP-01";
+                inventory.PersistAsset(session, laptop);
                 ProductType monitors = new ProductType { Name = "Monitor" };
                 inventory.PersistProductType(session, monitors);
                 inventory.PersistProduct(session, new Product { Description = "Flat panel 24in", ProductType = monitors });
@@ -37,6 +42,8 @@ namespace InventoryHost
                 }
                 Product product = inventory.GetProduct(session, "Flat panel 24in", "Monitor");
                 Console.WriteLine("Product {0}: {1} ({2})", product.Id, product.Description, product.ProductType.Name);
+                Asset asset = inventory.GetAsset(session, laptop.Id);
+                Console.WriteLine("Asset {0}: {1} ({2})", asset.Id, asset.Name, inventory.BuildAssetTypeName(asset.AssetType.Id));
             }
         }
     }

@@ -44,6 +44,12 @@ namespace BrariVan.Core.DataAccess
             return session.Unlock(o);
         }
 
+        /// <summary>Whether the session itself holds the object's lock.</summary>
+        public bool IsLockedBy(DBSession session, T o)
+        {
+            return session.IsLockedByThis(o);
+        }
+
         public bool IsLockedByOther(DBSession session, T o)
         {
             return session.IsLockedByOther(o);

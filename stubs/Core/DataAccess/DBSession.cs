@@ -168,6 +168,15 @@ namespace BrariVan.Core.DataAccess
             }
         }
 
+        internal bool IsLockedByThis(BusinessObject o)
+        {
+            lock (StoreLock)
+            {
+                DBSession holder;
+                return Locks.TryGetValue(o, out holder) && holder == this;
+            }
+        }
+
         internal bool IsLockedByOther(BusinessObject o)
         {
             lock (StoreLock)
