@@ -1,13 +1,16 @@
 using System;
 using System.IO;
+using System.Linq;
 using File = BrariVan.Core.BOM.Inventory.File;
 using System.Reflection;
 using System.Security;
 using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Common;
 using BrariVan.Core.BOM.Inventory;
 using BrariVan.Core.Configuration;
 using BrariVan.Core.Credential;
+using BrariVan.Core.DAO.Inventory;
 using BrariVan.Core.DataAccess;
 using Moq;
 using Xunit;
@@ -131,6 +134,62 @@ namespace BrariVan.Business.Inventory.Tests
             Assert.Equal(1, _inventory.GetUnLicensedProgramInstallationsCount(_session, 7));
             Assert.Equal(0, _inventory.GetLicensedProgramInstallationsCount(_session, 7));
             Assert.Single(_inventory.GetFiles(_session, new IdCollection { file.Id }));
+        }
+
+        [Fact]
+        public void ObserverOutArgumentsNeverOverwriteTheResult()
+        {
+            Asset asset = new Asset { Name = "PC-1" };
+            _inventory.PersistAsset(_session, asset);
+            DBSession other = DBSession.OpenNew(_credentials);
+            _inventory.LockAsset(other, asset);
+            Mock<AbstractInventoryObserver> observer = new Mock<AbstractInventoryObserver>();
+            IdCollection observed = new IdCollection { 99 };
+            observer.Setup(o => o.PreLockAssets(_session, It.IsAny<IdCollection>(), out observed));
+            observer.Setup(o => o.PostLockAssets(_session, It.IsAny<IdCollection>(), out observed));
+            _inventory.Observer = observer.Object;
+
+            IdCollection failedToLockIds;
+            _inventory.LockAssets(_session, new IdCollection { asset.Id }, out failedToLockIds);
+
+            Assert.Equal(new[] { asset.Id }, failedToLockIds);
+        }
+
+        [Fact]
+        public void AssetQueriesFindWhatTheirNamesSay()
+        {
+            User user = new User { Name = "jdoe" };
+            user.Id = 5;
+            Asset audited = new Asset { Name = "audited", User = new UserInfo { Id = 5 } };
+            Asset ignored = new Asset { Name = "ignored", IsIgnored = true };
+            _inventory.PersistAsset(_session, audited);
+            _inventory.PersistAsset(_session, ignored);
+            AuditDAO.Instance().Persist(_session, new Audit { AssetId = audited.Id, Date = new DateTime(2026, 6, 1) });
+            _inventory.PersistAuditedFile(_session, new AuditedFile { AssetId = audited.Id, FileId = 3, SoftwareStatusCategorization = SoftwareStatusCategorization.Authorized });
+            _inventory.PersistAuditedFile(_session, new AuditedFile { AssetId = audited.Id, FileId = 4 });
+
+            Assert.Equal(new[] { "ignored" }, _inventory.GetMissingAssets(_session, new DateTime(2026, 1, 1)).Select(a => a.Name));
+            Assert.Equal(2, _inventory.GetMissingAssets(_session, new DateTime(2026, 7, 1)).Count);
+            Assert.Same(ignored, Assert.Single(_inventory.GetIgnoredAssets(_session)));
+            Assert.Equal(3, Assert.Single(_inventory.GetFiles(_session, audited.Id, SoftwareStatusCategorization.Authorized)).FileId);
+            Assert.Same(audited, Assert.Single(_inventory.GetAssociatedAssets(_session, user)));
+            Assert.Equal("audited", Assert.Single(_inventory.GetAssetInfos(_session, user)).Name);
+        }
+
+        [Fact]
+        public void SessionsKeepLocksUntilTheirScopeEnds()
+        {
+            Asset asset = new Asset { Name = "PC-1" };
+            _inventory.PersistAsset(_session, asset);
+            DBSession other = DBSession.OpenNew(_credentials);
+            using (other.Connect())
+            {
+                Assert.True(_inventory.LockAsset(other, asset));
+                Assert.False(_inventory.LockAsset(_session, asset));
+            }
+
+            Assert.True(_inventory.LockAsset(_session, asset));
+            Assert.False(_inventory.UnlockAsset(other, asset));
         }
 
         [Fact]

@@ -79,6 +79,21 @@ namespace BrariVan.Core.DataAccess
         {
             _persisted.Clear();
             _deleted.Clear();
+            _connections = 0;
+            Dispose();
+            IsOpen = false;
+        }
+
+        /// <summary>Ends the outermost Connect() scope (or a session used without one): releases this session's
+        /// locks and keeps what is not saved yet.</summary>
+        public void Dispose()
+        {
+            if (_connections > 1)
+            {
+                _connections--;
+                return;
+            }
+            _connections = 0;
             lock (StoreLock)
             {
                 foreach (BusinessObject o in Locks.Where(l => l.Value == this).Select(l => l.Key).ToList())
@@ -86,19 +101,6 @@ namespace BrariVan.Core.DataAccess
                     Locks.Remove(o);
                 }
             }
-            _connections = 0;
-            IsOpen = false;
-        }
-
-        /// <summary>Ends a Connect() scope, keeping what is not saved yet; a session used without Connect() is closed.</summary>
-        public void Dispose()
-        {
-            if (_connections > 0)
-            {
-                _connections--;
-                return;
-            }
-            Close();
         }
 
         #region used by the DAOs

@@ -179,28 +179,14 @@ namespace BrariVan.Business.Inventory
         private const string _remoteControlFeature = "RemoteControl";
 
         /// <summary>
-        /// Locks the assets first when asked; returns the ids to work on, and those locked by another session in <paramref name="failedToLockIds"/>.
+        /// The ids of the assets to license; with <paramref name="acquireLockFirst"/> those that another session holds
+        /// locked are left out and go to <paramref name="failedToLockIds"/>.
         /// </summary>
         private static IdCollection LockAssetsFirst(DBSession session, IdCollection assetIds, bool acquireLockFirst, out IdCollection failedToLockIds)
         {
-            failedToLockIds = new IdCollection();
-            if (!acquireLockFirst)
-            {
-                return assetIds;
-            }
-            IdCollection lockedIds = new IdCollection();
-            foreach (int assetId in assetIds)
-            {
-                if (AssetDAO.Instance().Lock(session, AssetDAO.Instance().Retrieve(session, assetId)))
-                {
-                    lockedIds.Add(assetId);
-                }
-                else
-                {
-                    failedToLockIds.Add(assetId);
-                }
-            }
-            return lockedIds;
+            IdCollection ids = new IdCollection();
+            ids.AddRange(GetAssetsForBatch(session, assetIds, acquireLockFirst, out failedToLockIds).Select(a => a.Id));
+            return ids;
         }
 
         /// <summary>
