@@ -14,16 +14,10 @@ namespace BrariVan.Business.Inventory.Tests
     /// The configuration jobs, run through Inventory.ConfigurationManager on a copy of the shipped configuration.
     /// </summary>
     [Collection("Store")]
-    public class ConfigurationTests : IDisposable
+    public class ConfigurationTests
     {
         private readonly string _folder = StoreCollection.Reset();
         private readonly SecurityCredentials _credentials = new SecurityCredentials(1, "admin");
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("BRARIVAN_CONFIGURATION_PATH", null);
-            Directory.Delete(_folder, true);
-        }
 
         [Fact]
         public void IniHandler_SavesIntoItsSectionsAndReloads()

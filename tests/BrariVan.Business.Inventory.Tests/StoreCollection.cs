@@ -11,6 +11,8 @@ namespace BrariVan.Business.Inventory.Tests
     [CollectionDefinition("Store", DisableParallelization = true)]
     public class StoreCollection
     {
+        private static string _folder;
+
         /// <summary>
         /// Empties the store and points the configuration at a fresh copy of the shipped configuration folder.
         /// </summary>
@@ -18,7 +20,11 @@ namespace BrariVan.Business.Inventory.Tests
         public static string Reset()
         {
             DBSession.ClearStore();
-            string folder = Path.Combine(Path.GetTempPath(), "brarivan-" + Guid.NewGuid().ToString("N"));
+            if (_folder != null && Directory.Exists(_folder))
+            {
+                Directory.Delete(_folder, true);
+            }
+            string folder = _folder = Path.Combine(Path.GetTempPath(), "brarivan-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Configuration")))
             {
