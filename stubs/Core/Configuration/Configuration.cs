@@ -31,6 +31,7 @@ namespace BrariVan.Core.Configuration
 
         public void Dispose()
         {
+            // nothing is held open: each call reads or writes its file at once
         }
 
         private static string PathOf(ConfigurationLocator locator)

@@ -1,35 +1,12 @@
-using BrariVan.Core.Configuration;
-
 namespace BrariVan.Business.Inventory
 {
     /// <summary>
-    /// Represents the remote control user interaction tab of the component configuration.
-    /// It holds no values of its own yet: it reads the component configuration and has nothing to save.
+    /// Represents the remote control user interaction tab of the component configuration; the component neither reads nor sets a value of it.
     /// </summary>
-    public class RemoteControlUserInteractionConfiguration : ConfigurationDataHandler
+    public class RemoteControlUserInteractionConfiguration
     {
-        #region Constructors
-
         internal RemoteControlUserInteractionConfiguration()
-            : base(typeof(Inventory).Namespace)
         {
         }
-
-        #endregion
-
-        #region ConfigurationDataHandler Overrides
-
-        public override ConfigurationDataHandler GetDefaultValues()
-        {
-            RemoteControlUserInteractionConfiguration defaultConfig = new RemoteControlUserInteractionConfiguration();
-            defaultConfig.RestoreDefaultValues();
-            return defaultConfig;
-        }
-
-        protected override void SaveChangesCore(ConfigurationSection latestComponentRootSection)
-        {
-        }
-
-        #endregion
     }
 }
