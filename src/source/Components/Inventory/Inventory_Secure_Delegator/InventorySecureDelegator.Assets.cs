@@ -481,7 +481,7 @@ namespace BrariVan.Business.Inventory
 
         private static bool HasAssetAudit(DBSession session, int assetId, bool licensedOnly)
         {
-            return AuditDAO.Instance().FindAll(session).Any(a => a.AssetId == assetId && (a.IsLicensed || !licensedOnly));
+            return AuditsOf(session, assetId).Any(a => a.IsLicensed || !licensedOnly);
         }
 
         /// <summary>The system type of an audited asset can't change.</summary>

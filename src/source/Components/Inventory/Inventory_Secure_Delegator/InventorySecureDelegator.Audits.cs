@@ -47,10 +47,7 @@ namespace BrariVan.Business.Inventory
 
             foreach (ScannedDevice scannedDevice in scannedDevices)
             {
-                Asset asset = new Asset();
-                asset.Name = scannedDevice.Name;
-                asset.AssetType = AssetTypeDAO.Instance().Retrieve(session, scannedDevice.AssetTypeId);
-                AssetDAO.Instance().Persist(session, asset);
+                Asset asset = CreateAsset(session, AssetTypeDAO.Instance().Retrieve(session, scannedDevice.AssetTypeId), scannedDevice.Name, new PropertyValueCollection());
                 MatchScannedDevice(session, scannedDevice, asset.Id, scannedDevice.AssetTypeId);
             }
         }

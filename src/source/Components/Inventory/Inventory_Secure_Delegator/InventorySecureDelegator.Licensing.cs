@@ -160,7 +160,7 @@ namespace BrariVan.Business.Inventory
             preview.AppendLine("Department: " + (asset.Department == null ? string.Empty : asset.Department.Name));
             if (isComputer)
             {
-                List<Audit> audits = AuditDAO.Instance().FindAll(dbSession).Where(a => a.AssetId == assetId).ToList();
+                List<Audit> audits = AuditsOf(dbSession, assetId);
                 IdCollection fileIds = new IdCollection();
                 fileIds.AddRange(AuditedFileDAO.Instance().FindAll(dbSession).Where(f => f.AssetId == assetId).Select(f => f.FileId));
                 IdCollection programIds = new IdCollection();
