@@ -240,6 +240,20 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
+        public void DeletedVersionDoesNotGoBackAfterACleanUp()
+        {
+            IdCollection failedToLockIds, failedToLockSoftwareTitleAssetIds;
+            _inventory.DeleteAssetsInBatch(_session, Ids(NewAsset(_laptop), NewAsset(_laptop)), false, out failedToLockIds, out failedToLockSoftwareTitleAssetIds);
+            int seen, current;
+            _inventory.CheckIfAssetsDeleted(_session, 0, out seen);
+            _inventory.CleanUpDeletedAssets(_session, 10, 10);
+            _inventory.DeleteAssetsInBatch(_session, Ids(NewAsset(_laptop)), false, out failedToLockIds, out failedToLockSoftwareTitleAssetIds);
+
+            Assert.True(_inventory.CheckIfAssetsDeleted(_session, seen, out current));
+            Assert.True(current > seen);
+        }
+
+        [Fact]
         public void AssetTypesFormAHierarchy()
         {
             AssetType ultrabook = new AssetType { Name = "Ultrabook", Parent = _laptop };

@@ -130,6 +130,22 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
+        public void ApplyPassesOverALinkWhoseAssetIsGone()
+        {
+            LocationInfo store = new LocationInfo { Name = "Store" };
+            NewLink("TAG-1", 7, new DateTime(2023, 1, 1), store);
+            NewLink("TAG-2", 7, new DateTime(2024, 1, 1), store);
+            _session.SaveChanges();
+            _inventory.MatchBarCodeAssets(7);
+            _first.IsDeleted = true;
+            _inventory.CleanUpDeletedAssets(_session, 10, 10);
+
+            _inventory.ApplyBarCodeChanges(7);
+
+            Assert.Same(store, _second.Location);
+        }
+
+        [Fact]
         public void NoBarcodeDeviceHoldsALicence()
         {
             Assert.False(_inventory.BarCodeDeviceLicensesAreExceeded());

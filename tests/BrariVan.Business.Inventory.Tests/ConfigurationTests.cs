@@ -87,6 +87,17 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
+        public void AssetMonitor_DefaultValuesAreTheShippedOnes()
+        {
+            string path = Path.Combine(_folder, "BrariVan.Business.Inventory.xml");
+            File.WriteAllText(path, File.ReadAllText(path).Replace("deleteBatchSize=\"10000\" deleteAuditsBatchSize=\"50\"", "deleteBatchSize=\"2500\" deleteAuditsBatchSize=\"20\""));
+
+            AssetMonitorConfiguration defaults = (AssetMonitorConfiguration)Inventory.ConfigurationManager.AssetMonitorConfiguration.GetDefaultValues();
+
+            Assert.Equal(new[] { 10000, 50 }, new[] { defaults.DeleteBatchSize, defaults.DeleteAuditsBatchSize });
+        }
+
+        [Fact]
         public void AuditPas_IsSavedEncryptedAndReloaded()
         {
             AuditPasConfiguration auditPas = Inventory.ConfigurationManager.AuditPasConfiguration;

@@ -162,6 +162,18 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
+        public void ACopyOfAStoredProductTakesItsPlace()
+        {
+            Product panel = NewProduct("Panel", "Monitor");
+            _session.SaveChanges();
+
+            _inventory.PersistProduct(_session, new Product { Id = panel.Id, Description = "Panel", Model = "P2", ProductType = panel.ProductType }, false);
+
+            Assert.Equal(new[] { "Panel" }, Rows(_inventory.GetMasterItemSearchResults(_session, _inventory.SearchMasterItems(_session, "Panel")), "Description"));
+            Assert.Equal("P2", Assert.Single(_inventory.GetAllProducts(_session)).Model);
+        }
+
+        [Fact]
         public void RefusedUsersChangeNothing()
         {
             Inventory inventory = InventoryFactory.GetInstance(new SecurityCredentials(2, "clerk", "Inventory.AddOnTheFlyMasterItem", "Inventory.Delete"));

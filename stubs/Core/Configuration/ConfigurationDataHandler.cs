@@ -47,10 +47,11 @@ namespace BrariVan.Core.Configuration
             _configurationUpdateFlags.Clear();
         }
 
-        /// <summary>Replaces the root section by the component's shipped default configuration.</summary>
+        /// <summary>Gives the root section, and the subsections taken from it, the component's shipped default
+        /// configuration.</summary>
         public void RestoreDefaultValues()
         {
-            _componentRootSection = RampComponentConfiguration.GetComponentConfigurationDefault(_componentName);
+            ComponentRootSection.ReplaceContent(RampComponentConfiguration.GetComponentConfigurationDefault(_componentName));
             _configurationUpdateFlags.Clear();
         }
 

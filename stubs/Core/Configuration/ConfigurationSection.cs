@@ -9,6 +9,8 @@ namespace BrariVan.Core.Configuration
     {
         private readonly XElement _element;
         private readonly ConfigurationData _configurationData;
+        private readonly ConfigurationSection _parent;
+        private readonly string _name;
 
         internal ConfigurationSection(XElement element)
         {
@@ -20,9 +22,17 @@ namespace BrariVan.Core.Configuration
             _configurationData = configurationData;
         }
 
+        /// <summary>A subsection reads its element from its parent each time, so that it sees the parent's content
+        /// after ReplaceContent.</summary>
+        private ConfigurationSection(ConfigurationSection parent, string name)
+        {
+            _parent = parent;
+            _name = name;
+        }
+
         internal XElement Element
         {
-            get { return _element; }
+            get { return _parent == null ? _element : _parent.Find("section", _name); }
         }
 
         /// <summary>The content of a system section.</summary>
@@ -34,8 +44,7 @@ namespace BrariVan.Core.Configuration
         /// <summary>The subsection of that name, or null.</summary>
         public ConfigurationSection GetSubsection(string name)
         {
-            XElement element = Find("section", name);
-            return element == null ? null : new ConfigurationSection(element);
+            return Find("section", name) == null ? null : new ConfigurationSection(this, name);
         }
 
         /// <summary>The parameter of that name (a list or a string parameter), or null.</summary>
@@ -62,9 +71,16 @@ namespace BrariVan.Core.Configuration
             return found == null ? null : found.GetAttributeValue(attribute);
         }
 
+        /// <summary>Gives this section the content of another, in place.</summary>
+        internal void ReplaceContent(ConfigurationSection other)
+        {
+            Element.ReplaceAll(other.Element.Attributes(), other.Element.Nodes());
+        }
+
         private XElement Find(string kind, string name)
         {
-            return _element == null ? null : _element.Elements(kind).FirstOrDefault(e => (string)e.Attribute("name") == name);
+            XElement element = Element;
+            return element == null ? null : element.Elements(kind).FirstOrDefault(e => (string)e.Attribute("name") == name);
         }
     }
 

@@ -10,28 +10,28 @@ namespace BrariVan.Core.DataAccess
 {
     public class DBSession : IDisposable
     {
-        #region store
+        #region Store
 
-        private static readonly object StoreLock = new object();
-        private static readonly Dictionary<Type, Dictionary<int, BusinessObject>> Store = new Dictionary<Type, Dictionary<int, BusinessObject>>();
-        private static readonly Dictionary<Type, int> LastIds = new Dictionary<Type, int>();
-        private static readonly Dictionary<BusinessObject, DBSession> Locks = new Dictionary<BusinessObject, DBSession>();
+        private static readonly object _storeLock = new object();
+        private static readonly Dictionary<Type, Dictionary<int, BusinessObject>> _store = new Dictionary<Type, Dictionary<int, BusinessObject>>();
+        private static readonly Dictionary<Type, int> _lastIds = new Dictionary<Type, int>();
+        private static readonly Dictionary<Tuple<Type, int>, DBSession> _locks = new Dictionary<Tuple<Type, int>, DBSession>();
 
         /// <summary>Empties the store (tests only).</summary>
         public static void ClearStore()
         {
-            lock (StoreLock)
+            lock (_storeLock)
             {
-                Store.Clear();
-                LastIds.Clear();
-                Locks.Clear();
+                _store.Clear();
+                _lastIds.Clear();
+                _locks.Clear();
             }
         }
 
         #endregion
 
-        private readonly List<BusinessObject> _persisted = new List<BusinessObject>();
-        private readonly List<BusinessObject> _deleted = new List<BusinessObject>();
+        private readonly Dictionary<Tuple<Type, int>, BusinessObject> _persisted = new Dictionary<Tuple<Type, int>, BusinessObject>();
+        private readonly HashSet<Tuple<Type, int>> _deleted = new HashSet<Tuple<Type, int>>();
         private int _connections;
 
         private DBSession(SecurityCredentials credentials)
@@ -58,16 +58,16 @@ namespace BrariVan.Core.DataAccess
 
         public void SaveChanges()
         {
-            lock (StoreLock)
+            lock (_storeLock)
             {
-                foreach (BusinessObject o in _persisted)
+                foreach (BusinessObject o in _persisted.Values)
                 {
                     Table(o.GetType())[o.Id] = o;
                 }
-                foreach (BusinessObject o in _deleted)
+                foreach (Tuple<Type, int> key in _deleted)
                 {
-                    Table(o.GetType()).Remove(o.Id);
-                    Locks.Remove(o);
+                    Table(key.Item1).Remove(key.Item2);
+                    _locks.Remove(key);
                 }
             }
             _persisted.Clear();
@@ -94,107 +94,114 @@ namespace BrariVan.Core.DataAccess
                 return;
             }
             _connections = 0;
-            lock (StoreLock)
+            lock (_storeLock)
             {
-                foreach (BusinessObject o in Locks.Where(l => l.Value == this).Select(l => l.Key).ToList())
+                foreach (Tuple<Type, int> key in _locks.Where(l => l.Value == this).Select(l => l.Key).ToList())
                 {
-                    Locks.Remove(o);
+                    _locks.Remove(key);
                 }
             }
         }
 
-        #region used by the DAOs
+        #region DAO Methods
 
+        /// <summary>Keeps the object to store on SaveChanges(), in place of any object of its type and id.</summary>
         internal void Persist(BusinessObject o)
         {
-            lock (StoreLock)
+            lock (_storeLock)
             {
                 if (o.Id == 0)
                 {
                     int last;
-                    LastIds.TryGetValue(o.GetType(), out last);
-                    o.Id = LastIds[o.GetType()] = last + 1;
+                    _lastIds.TryGetValue(o.GetType(), out last);
+                    o.Id = _lastIds[o.GetType()] = last + 1;
                 }
             }
-            _deleted.Remove(o);
-            if (!_persisted.Contains(o))
-            {
-                _persisted.Add(o);
-            }
+            _deleted.Remove(Key(o));
+            _persisted[Key(o)] = o;
         }
 
         internal void Delete(BusinessObject o)
         {
-            _persisted.Remove(o);
-            if (!_deleted.Contains(o))
-            {
-                _deleted.Add(o);
-            }
+            _persisted.Remove(Key(o));
+            _deleted.Add(Key(o));
         }
 
         internal List<T> Query<T>() where T : BusinessObject
         {
-            List<T> result;
-            lock (StoreLock)
+            Dictionary<int, T> result;
+            lock (_storeLock)
             {
-                result = Table(typeof(T)).Values.Cast<T>().ToList();
+                result = Table(typeof(T)).Values.Cast<T>().ToDictionary(o => o.Id);
             }
-            result.AddRange(_persisted.OfType<T>().Where(o => !result.Contains(o)));
-            result.RemoveAll(o => _deleted.Contains(o));
-            return result.OrderBy(o => o.Id).ToList();
+            foreach (T o in _persisted.Values.OfType<T>())
+            {
+                result[o.Id] = o;
+            }
+            return result.Values.Where(o => !_deleted.Contains(Key(o))).OrderBy(o => o.Id).ToList();
         }
 
         internal bool Lock(BusinessObject o)
         {
-            lock (StoreLock)
+            lock (_storeLock)
             {
                 DBSession holder;
-                if (Locks.TryGetValue(o, out holder) && holder != this && holder.IsOpen)
+                if (_locks.TryGetValue(Key(o), out holder) && holder != this && holder.IsOpen)
                 {
                     return false;
                 }
-                Locks[o] = this;
+                _locks[Key(o)] = this;
                 return true;
             }
         }
 
         internal bool Unlock(BusinessObject o)
         {
-            lock (StoreLock)
+            lock (_storeLock)
             {
                 DBSession holder;
-                if (!Locks.TryGetValue(o, out holder) || holder != this)
+                if (!_locks.TryGetValue(Key(o), out holder) || holder != this)
                 {
                     return false;
                 }
-                return Locks.Remove(o);
+                return _locks.Remove(Key(o));
             }
         }
 
         internal bool IsLockedByThis(BusinessObject o)
         {
-            lock (StoreLock)
+            lock (_storeLock)
             {
                 DBSession holder;
-                return Locks.TryGetValue(o, out holder) && holder == this;
+                return _locks.TryGetValue(Key(o), out holder) && holder == this;
             }
         }
 
         internal bool IsLockedByOther(BusinessObject o)
         {
-            lock (StoreLock)
+            lock (_storeLock)
             {
                 DBSession holder;
-                return Locks.TryGetValue(o, out holder) && holder != this && holder.IsOpen;
+                return _locks.TryGetValue(Key(o), out holder) && holder != this && holder.IsOpen;
             }
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>The store tells objects apart by type and id, whichever copy the caller holds.</summary>
+        private static Tuple<Type, int> Key(BusinessObject o)
+        {
+            return Tuple.Create(o.GetType(), o.Id);
         }
 
         private static Dictionary<int, BusinessObject> Table(Type type)
         {
             Dictionary<int, BusinessObject> table;
-            if (!Store.TryGetValue(type, out table))
+            if (!_store.TryGetValue(type, out table))
             {
-                table = Store[type] = new Dictionary<int, BusinessObject>();
+                table = _store[type] = new Dictionary<int, BusinessObject>();
             }
             return table;
         }

@@ -323,7 +323,7 @@ namespace BrariVan.Business.Inventory
                 string name = null;
                 for (AssetType type = AssetTypeDAO.Instance().Retrieve(session, assetTypeId); type != null; type = type.Parent)
                 {
-                    name = name == null ? type.Name : type.Name + AssetTypeNameSeparator + name;
+                    name = name == null ? type.Name : type.Name + _assetTypeNameSeparator + name;
                 }
                 return name;
             }
@@ -347,7 +347,8 @@ namespace BrariVan.Business.Inventory
 
         #region Asset Operation Helpers (J5-J9)
 
-        private const string AssetTypeNameSeparator = "\\";
+        private const string _assetTypeNameSeparator = "\\";
+        private const string _deletedAssetsVersionKey = "DeletedAssetsVersion";
 
         /// <summary>
         /// Gets the assets of a batch; with <paramref name="acquireLockFirst"/> an asset that another session holds
@@ -420,6 +421,12 @@ namespace BrariVan.Business.Inventory
                 AssetDAO.Instance().Update(session, asset);
                 doneIds.Add(asset.Id);
             }
+            if (!retireDateTime.HasValue && doneIds.Count > 0)
+            {
+                ConfigurationEntry versionEntry = DeletedVersionEntry(session);
+                versionEntry.Value = deletedVersion.ToString();
+                ConfigurationEntryDAO.Instance().Update(session, versionEntry);
+            }
             return doneIds;
         }
 
@@ -490,9 +497,18 @@ namespace BrariVan.Business.Inventory
             return AssetDAO.SystemTypeId(oldAssetType) == AssetDAO.SystemTypeId(newAssetType) || !HasAssetAudit(session, asset.Id, false);
         }
 
+        /// <summary>The version of the last batch delete; kept apart from the assets, so that removing deleted assets
+        /// does not lower it.</summary>
         private static int LastDeletedVersion(DBSession session)
         {
-            return AssetDAO.Instance().FindAll(session).Select(a => a.DeletedVersion).DefaultIfEmpty(0).Max();
+            int version;
+            int.TryParse(DeletedVersionEntry(session).Value, out version);
+            return version;
+        }
+
+        private static ConfigurationEntry DeletedVersionEntry(DBSession session)
+        {
+            return ConfigurationEntryDAO.Instance().GetConfigurationEntryByKeyName(session, _deletedAssetsVersionKey);
         }
 
         private static UserInfo ToUserInfo(User user)

@@ -93,7 +93,7 @@ namespace BrariVan.Business.Inventory
                 foreach (AssetTagLink link in AssetTagLinkDAO.Instance().FindAll(session).Where(l => l.TechnicianId == technicianId && l.IsMatched && !l.IsApplied).OrderBy(l => l.ScanDate))
                 {
                     Asset asset = AssetDAO.Instance().Retrieve(session, link.AssetId);
-                    if (AssetDAO.Instance().Lock(session, asset))
+                    if (asset != null && !asset.IsDeleted && AssetDAO.Instance().Lock(session, asset))
                     {
                         asset.Location = link.Location;
                         AssetDAO.Instance().Update(session, asset);
