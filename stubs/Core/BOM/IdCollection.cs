@@ -1,5 +1,4 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM): ids and automatic log entries.
-using System;
 using System.Collections.Generic;
 
 namespace BrariVan.Core.BOM
@@ -10,8 +9,6 @@ namespace BrariVan.Core.BOM
 
     public class AutoLogEntry : BusinessObject
     {
-        public DateTime Date { get; set; }
-        public string Message { get; set; }
     }
 
     public class AutoLogEntryCollection : List<AutoLogEntry>

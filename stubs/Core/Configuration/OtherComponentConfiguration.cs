@@ -4,16 +4,8 @@ namespace BrariVan.Core.Configuration
 {
     public class OtherComponentConfiguration
     {
-        private readonly string _componentName;
-
         protected OtherComponentConfiguration(string componentName)
         {
-            _componentName = componentName;
-        }
-
-        public string ComponentName
-        {
-            get { return _componentName; }
         }
     }
 }

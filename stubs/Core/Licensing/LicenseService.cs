@@ -1,7 +1,5 @@
 // Stand-in for the maker's licence server (BrariVan.Core.Licensing). The real server is not available; this one
 // always refuses: it grants no licence of any kind, and nothing (key, setting or date) changes that.
-using System.Collections.Generic;
-
 namespace BrariVan.Core.Licensing
 {
     public static class LicenseService

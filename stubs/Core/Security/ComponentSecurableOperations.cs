@@ -10,11 +10,6 @@ namespace BrariVan.Core.Security
 
         protected static readonly Localizer Localizer = new Localizer();
 
-        public IList<SecurableOperation> Operations
-        {
-            get { return _operations; }
-        }
-
         protected void AddOperation(SecurableOperation operation)
         {
             _operations.Add(operation);

@@ -7,7 +7,6 @@ namespace BrariVan.Core.Security
 {
     public enum SecurableOperationPermission
     {
-        Denied,
         Unrestricted
     }
 
@@ -24,13 +23,10 @@ namespace BrariVan.Core.Security
         public SecurableOperation(string domain, string name, string displayName, SecurableOperationPermission defaultPermission)
         {
             FullName = domain + "." + name;
-            DisplayName = displayName;
             DefaultPermission = defaultPermission;
         }
 
         public string FullName { get; private set; }
-
-        public string DisplayName { get; private set; }
 
         public SecurableOperationPermission DefaultPermission { get; private set; }
 

@@ -6,12 +6,6 @@ namespace BrariVan.Framework.Component
 {
     public interface IComponent : IDisposable
     {
-        void OnInit(object initData);
-        void OnReinit(object initData);
-        void OnRegister();
-        void OnRelease();
-        void OnDispose();
-        InstanceInformation GetInstanceInformation();
     }
 
     public enum ComponentInstanceType
@@ -46,10 +40,7 @@ namespace BrariVan.Framework.Component
     {
         public ComponentTypeAttribute(string type)
         {
-            Type = type;
         }
-
-        public string Type { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -57,10 +48,7 @@ namespace BrariVan.Framework.Component
     {
         public ComponentNameAttribute(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Method)]
@@ -68,10 +56,7 @@ namespace BrariVan.Framework.Component
     {
         public ComponentMethodTypeAttribute(string methodType)
         {
-            MethodType = methodType;
         }
-
-        public string MethodType { get; private set; }
     }
 
     /// <summary>Names the DAO method (package, DAO.Method) behind a component method.</summary>
@@ -80,15 +65,6 @@ namespace BrariVan.Framework.Component
     {
         public DAOMethodAttribute(string package, string daoMethod, string componentMethod)
         {
-            Package = package;
-            DAOMethod = daoMethod;
-            ComponentMethod = componentMethod;
         }
-
-        public string Package { get; private set; }
-
-        public string DAOMethod { get; private set; }
-
-        public string ComponentMethod { get; private set; }
     }
 }

@@ -41,10 +41,5 @@ namespace BrariVan.Framework.ErrorHandling
                 return attribute == null ? Code : attribute.Message;
             }
         }
-
-        public override string ToString()
-        {
-            return Code;
-        }
     }
 }

@@ -9,16 +9,6 @@ namespace BrariVan.Business.Inventory
         private readonly string _name;
         #endregion
 
-        #region Properties
-        /// <summary>
-        /// Gets the community name.
-        /// </summary>
-        public string Name
-        {
-            get { return _name; }
-        }
-        #endregion
-
         #region Constructors
         /// <summary>
         /// Initializes a new instance of the <see cref="SnmpCommunity"/> class.

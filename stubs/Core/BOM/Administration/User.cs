@@ -1,6 +1,5 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Administration): users, locations and departments.
 using System.Collections.Generic;
-using BrariVan.Core.BOM;
 
 namespace BrariVan.Core.BOM.Administration
 {
@@ -42,7 +41,6 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A department number, which belongs to a department.</summary>
     public class DepartmentNumberInfo : BusinessObject
     {
-        public string Name { get; set; }
         public int DepartmentId { get; set; }
     }
 

@@ -1,6 +1,5 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Barcode): links between barcode tags and assets.
 using System;
-using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Core.BOM.Barcode

@@ -1,7 +1,6 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Inventory): assets, their light views and permissions.
 using System;
 using System.Collections.Generic;
-using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Core.BOM.Inventory
@@ -23,14 +22,12 @@ namespace BrariVan.Core.BOM.Inventory
         public int DeletedVersion { get; set; }
         public bool IsRetired { get; set; }
         public DateTime? RetiredDate { get; set; }
-        public DateTime CreatedDate { get; set; } = DateTime.Now;
     }
 
     /// <summary>The light view of an Asset.</summary>
     public class AssetInfo : BusinessObject
     {
         public string Name { get; set; }
-        public int AssetTypeId { get; set; }
     }
 
     public class AssetCollection : List<Asset>
@@ -50,7 +47,6 @@ namespace BrariVan.Core.BOM.Inventory
     {
         public int AssetId { get; set; }
         public int UserId { get; set; }
-        public bool CanEdit { get; set; }
         public bool CanDelete { get; set; }
     }
 

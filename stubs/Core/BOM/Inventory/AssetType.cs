@@ -1,8 +1,5 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Inventory): asset types, property and component definitions, property values.
-using System;
 using System.Collections.Generic;
-using BrariVan.Core.BOM;
-using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Core.BOM.Inventory
 {
@@ -18,7 +15,6 @@ namespace BrariVan.Core.BOM.Inventory
     public class AssetTypeInfo : BusinessObject
     {
         public string Name { get; set; }
-        public int ParentId { get; set; }
     }
 
     public class AssetTypeCollection : List<AssetType>
@@ -43,9 +39,7 @@ namespace BrariVan.Core.BOM.Inventory
 
     public class AssetComponentDefinition : BusinessObject
     {
-        public string Name { get; set; }
         public int SystemAssetTypeId { get; set; }
-        public int PropertyDefinitionId { get; set; }
     }
 
     public class AssetComponentDefinitionCollection : List<AssetComponentDefinition>
@@ -67,7 +61,6 @@ namespace BrariVan.Core.BOM.Inventory
     /// <summary>The property values an audit recorded.</summary>
     public class PropertySnapShot
     {
-        public int AuditId { get; set; }
         public PropertyValueCollection PropertyValues { get; set; } = new PropertyValueCollection();
     }
 }

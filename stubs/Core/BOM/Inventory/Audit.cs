@@ -1,8 +1,6 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Inventory): audits, the audit queue, audited files and software.
 using System;
 using System.Collections.Generic;
-using BrariVan.Core.BOM;
-using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Core.BOM.Inventory
 {
@@ -16,7 +14,6 @@ namespace BrariVan.Core.BOM.Inventory
 
     public class AuditType : BusinessObject
     {
-        public string Name { get; set; }
     }
 
     public class AuditTypeCollection : List<AuditType>
@@ -25,8 +22,6 @@ namespace BrariVan.Core.BOM.Inventory
 
     public class AuditQueue : BusinessObject
     {
-        public int AssetId { get; set; }
-        public DateTime QueuedDate { get; set; }
         public bool IsProcessed { get; set; }
     }
 

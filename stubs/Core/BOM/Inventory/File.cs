@@ -1,15 +1,11 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Inventory): files, installed software and their types.
-using System;
 using System.Collections.Generic;
-using BrariVan.Core.BOM;
-using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Core.BOM.Inventory
 {
     public class File : BusinessObject
     {
         public string Name { get; set; }
-        public long Size { get; set; }
     }
 
     public class FileCollection : List<File>
@@ -42,7 +38,6 @@ namespace BrariVan.Core.BOM.Inventory
 
     public class SoftwareType : BusinessObject
     {
-        public string Name { get; set; }
     }
 
     public class SoftwareTypeCollection : List<SoftwareType>
@@ -51,8 +46,6 @@ namespace BrariVan.Core.BOM.Inventory
 
     public class SoftwareStatusType : BusinessObject
     {
-        public string Name { get; set; }
-        public SoftwareStatusCategorization Categorization { get; set; }
     }
 
     public class SoftwareStatusTypeCollection : List<SoftwareStatusType>
@@ -61,8 +54,6 @@ namespace BrariVan.Core.BOM.Inventory
 
     public class ApplicationServiceVersion : BusinessObject
     {
-        public string Name { get; set; }
-        public string Version { get; set; }
     }
 
     public class ApplicationServiceVersionCollection : List<ApplicationServiceVersion>
@@ -72,7 +63,6 @@ namespace BrariVan.Core.BOM.Inventory
     public class ApplicationServiceInstallation : BusinessObject
     {
         public int AssetId { get; set; }
-        public int ApplicationServiceVersionId { get; set; }
     }
 
     public class ApplicationServiceInstallationCollection : List<ApplicationServiceInstallation>

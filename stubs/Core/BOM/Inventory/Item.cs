@@ -1,8 +1,5 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Inventory): items (tracked equipment), products (master items) and product types.
-using System;
 using System.Collections.Generic;
-using BrariVan.Core.BOM;
-using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Core.BOM.Inventory
 {
@@ -25,13 +22,10 @@ namespace BrariVan.Core.BOM.Inventory
 
     public class InterestedItem : BusinessObject
     {
-        public int ItemId { get; set; }
     }
 
     public class ItemDockedDevice : BusinessObject
     {
-        public int ItemId { get; set; }
-        public int AssetId { get; set; }
     }
 
     public class Product : BusinessObject

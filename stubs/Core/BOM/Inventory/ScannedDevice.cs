@@ -1,8 +1,6 @@
 // Stand-in for the maker's business objects (BrariVan.Core.BOM.Inventory): devices found by network discovery.
 using System;
 using System.Collections.Generic;
-using BrariVan.Core.BOM;
-using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Core.BOM.Inventory
 {

@@ -1,8 +1,4 @@
 // Stand-in for the maker's data access object for Image (BrariVan.Core.DAO.Common) over the in-memory store.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using BrariVan.Core.BOM;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.Common;
 

@@ -108,7 +108,7 @@ namespace BrariVan.Core.DAO.Inventory
 
         private static AssetInfo ToInfo(Asset o)
         {
-            return new AssetInfo { Id = o.Id, Name = o.Name, AssetTypeId = o.AssetType == null ? 0 : o.AssetType.Id };
+            return new AssetInfo { Id = o.Id, Name = o.Name };
         }
     }
 }

@@ -1,8 +1,5 @@
 // Stand-in for the maker's data access object for AssetType (BrariVan.Core.DAO.Inventory) over the in-memory store.
-using System;
-using System.Collections.Generic;
 using System.Linq;
-using BrariVan.Core.BOM;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.Inventory;
 
@@ -56,7 +53,7 @@ namespace BrariVan.Core.DAO.Inventory
 
         private static AssetTypeInfo ToInfo(AssetType o)
         {
-            return new AssetTypeInfo { Id = o.Id, Name = o.Name, ParentId = o.Parent == null ? 0 : o.Parent.Id };
+            return new AssetTypeInfo { Id = o.Id, Name = o.Name };
         }
     }
 }

@@ -1,8 +1,4 @@
 // Stand-in for the maker's data access object for AuditQueue (BrariVan.Core.DAO.Inventory) over the in-memory store.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using BrariVan.Core.BOM;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.Inventory;
 

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BrariVan.Core.BOM;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.Inventory;
 

@@ -1,8 +1,5 @@
 // Stand-in for the maker's titles associated with a program (BrariVan.Core.DAO.SoftwareLicensing) over the in-memory store.
-using System;
-using System.Collections.Generic;
 using System.Linq;
-using BrariVan.Core.BOM;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.SoftwareLicensing;
 

@@ -16,11 +16,6 @@ namespace BrariVan.Utility.Common.Logging
 
     public static class Log
     {
-        public static bool IsDebugLoggingEnabled
-        {
-            get { return Trace.Listeners.Count > 0; }
-        }
-
         public static void Debug(string format, params object[] args)
         {
             Trace.WriteLine(string.Format(format, args), "Debug");

@@ -1,29 +1,23 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
-using BrariVan.Core.BOM.Barcode;
-using BrariVan.Core.BOM.Common;
 using BrariVan.Core.BOM.Configuration;
 using BrariVan.Core.BOM.Inventory;
 using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.Credential;
-using BrariVan.Core.DAO.Barcode;
-using BrariVan.Core.DAO.Common;
 using BrariVan.Core.DAO.Configuration;
 using BrariVan.Core.DAO.Inventory;
 using BrariVan.Core.DAO.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
-using BrariVan.Core.Search;
 
 namespace BrariVan.Business.Inventory
 {
     public partial class InventorySecureDelegator
     {
-        #region Asset Operations (J5-J9)
+        #region Asset Operations
 
         public Asset BuildAsset(SecurityCredentials credentials, DBSession session, AssetTypeInfo assetTypeInfo)
         {
@@ -345,7 +339,7 @@ namespace BrariVan.Business.Inventory
 
         #endregion
 
-        #region Asset Operation Helpers (J5-J9)
+        #region Private Methods
 
         private const string _assetTypeNameSeparator = "\\";
         private const string _deletedAssetsVersionKey = "DeletedAssetsVersion";

@@ -1,31 +1,22 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
 using BrariVan.Core.BOM;
-using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Barcode;
-using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.Configuration;
 using BrariVan.Core.BOM.Inventory;
-using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.Credential;
 using BrariVan.Core.DAO.Barcode;
-using BrariVan.Core.DAO.Common;
-using BrariVan.Core.DAO.Configuration;
 using BrariVan.Core.DAO.Inventory;
-using BrariVan.Core.DAO.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Licensing;
-using BrariVan.Core.Search;
 
 namespace BrariVan.Business.Inventory
 {
     public partial class InventorySecureDelegator
     {
-        #region Audits, Queues, Discovery and Barcode (J13-J14)
+        #region Audit Operations
 
         public int GetAuditCount(SecurityCredentials credentials, DBSession session, Asset asset)
         {
@@ -109,14 +100,14 @@ namespace BrariVan.Business.Inventory
         {
             InventorySecurableOperations.Audit.Demand(credentials);
 
-            return BarCodeDeviceIdsInUse(credentials).Count > LicenseService.GetLicenseCount(BarCodeDeviceLicenseFeature);
+            return BarCodeDeviceIdsInUse(credentials).Count > LicenseService.GetLicenseCount(_barCodeDeviceLicenseFeature);
         }
 
         public IList<String> GetValidBarCodeDeviceIds(SecurityCredentials credentials)
         {
             InventorySecurableOperations.Audit.Demand(credentials);
 
-            return BarCodeDeviceIdsInUse(credentials).Where(d => LicenseService.IsDeviceLicensed(BarCodeDeviceLicenseFeature, d)).ToList();
+            return BarCodeDeviceIdsInUse(credentials).Where(d => LicenseService.IsDeviceLicensed(_barCodeDeviceLicenseFeature, d)).ToList();
         }
 
         public void ClearAuditQueue(SecurityCredentials credentials, DBSession dbSession)
@@ -236,9 +227,10 @@ namespace BrariVan.Business.Inventory
         }
 
         #endregion
-        #region Audits, Queues, Discovery and Barcode helpers
 
-        private const string BarCodeDeviceLicenseFeature = "BarCodeDevice";
+        #region Private Methods
+
+        private const string _barCodeDeviceLicenseFeature = "BarCodeDevice";
 
         /// <summary>
         /// The audits of one asset.

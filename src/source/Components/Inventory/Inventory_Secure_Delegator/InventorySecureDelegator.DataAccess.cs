@@ -1,8 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Data;
-using System.Linq;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Barcode;
@@ -17,13 +14,12 @@ using BrariVan.Core.DAO.Configuration;
 using BrariVan.Core.DAO.Inventory;
 using BrariVan.Core.DAO.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
-using BrariVan.Core.Search;
 
 namespace BrariVan.Business.Inventory
 {
     public partial class InventorySecureDelegator
     {
-        #region Data Access (J4)
+        #region Inventory Object Operations
 
         public AuditedFileCollection GetFiles(SecurityCredentials credentials, DBSession session, int assetId, SoftwareStatusCategorization softwareStatusCategorization)
         {

@@ -1,21 +1,11 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using BrariVan.Core.BOM;
-using BrariVan.Core.BOM.Administration;
-using BrariVan.Core.BOM.Barcode;
-using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.Configuration;
 using BrariVan.Core.BOM.Inventory;
-using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.Credential;
-using BrariVan.Core.DAO.Barcode;
-using BrariVan.Core.DAO.Common;
-using BrariVan.Core.DAO.Configuration;
 using BrariVan.Core.DAO.Inventory;
-using BrariVan.Core.DAO.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Search;
 
@@ -23,7 +13,7 @@ namespace BrariVan.Business.Inventory
 {
     public partial class InventorySecureDelegator
     {
-        #region Items, Products and Search (J10-J12)
+        #region Item and Product Operations
 
         private AssetComponentDefinitionCollection _assetComponents;
 
@@ -235,7 +225,7 @@ namespace BrariVan.Business.Inventory
         {
             InventorySecurableOperations.ViewAsset.Demand(credentials);
 
-            PropertySnapShot snapShot = new PropertySnapShot { AuditId = audit.Id };
+            PropertySnapShot snapShot = new PropertySnapShot();
             snapShot.PropertyValues.AddRange(GetAuditPropertyValues(dbSession, audit));
             return snapShot;
         }
@@ -254,7 +244,7 @@ namespace BrariVan.Business.Inventory
 
         #endregion
 
-        #region Items, Products and Search helpers
+        #region Private Methods
 
         private static void SetItemsDeleted(ItemCollection items, bool isDeleted)
         {
@@ -363,7 +353,7 @@ namespace BrariVan.Business.Inventory
         private static SearchHandler Search<T>(string searchTerms, IEnumerable<T> candidates, Func<T, IEnumerable<string>> fields) where T : BusinessObject
         {
             string[] terms = searchTerms.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-            return new SearchHandler(searchTerms, candidates
+            return new SearchHandler(candidates
                 .Where(c => terms.All(t => fields(c).Any(f => f != null && f.IndexOf(t, StringComparison.OrdinalIgnoreCase) >= 0)))
                 .Select(c => c.Id));
         }

@@ -1,33 +1,22 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using BrariVan.Core.BOM;
-using BrariVan.Core.BOM.Administration;
-using BrariVan.Core.BOM.Barcode;
-using BrariVan.Core.BOM.Common;
-using BrariVan.Core.BOM.Configuration;
 using BrariVan.Core.BOM.Inventory;
-using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.Configuration;
 using BrariVan.Core.Credential;
-using BrariVan.Core.DAO.Barcode;
-using BrariVan.Core.DAO.Common;
-using BrariVan.Core.DAO.Configuration;
 using BrariVan.Core.DAO.Inventory;
-using BrariVan.Core.DAO.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Licensing;
-using BrariVan.Core.Search;
 
 namespace BrariVan.Business.Inventory
 {
     public partial class InventorySecureDelegator
     {
-        #region Software Licensing, Attachments and Preview (J15-J16)
+        #region Software Licensing Operations
 
         public byte[] GetFileAttachment(SecurityCredentials credentials, Asset asset, string attachmentName)
         {
@@ -174,7 +163,7 @@ namespace BrariVan.Business.Inventory
 
         #endregion
 
-        #region Private Helpers (J15-J16)
+        #region Private Methods
 
         private const string _remoteControlFeature = "RemoteControl";
 

@@ -1,4 +1,3 @@
-using System;
 using BrariVan.Framework.Component;
 
 namespace BrariVan.Business.Inventory

@@ -53,25 +53,35 @@ namespace BrariVan.Business.Inventory
             ConfigurationEntry organizationUnitsEntry;
 
             DBSession session = DBSession.OpenNew(_credentials);
-            using (session = session.Connect())
+            try
             {
-                IList keyList = new ArrayList();
-                keyList.Add(_organizationUnitsKey);
-                ConfigurationEntryCollection configEntryCollection = ConfigurationEntryDAO.Instance().FindConfigurationEntriesByKeyName(session, keyList);
+                using (session = session.Connect())
+                {
+                    IList keyList = new ArrayList();
+                    keyList.Add(_organizationUnitsKey);
+                    ConfigurationEntryCollection configEntryCollection = ConfigurationEntryDAO.Instance().FindConfigurationEntriesByKeyName(session, keyList);
 
-                if (configEntryCollection.ContainsEntryWithKeyName(_organizationUnitsKey))
-                {
-                    organizationUnitsEntry = configEntryCollection[_organizationUnitsKey];
+                    if (configEntryCollection.ContainsEntryWithKeyName(_organizationUnitsKey))
+                    {
+                        organizationUnitsEntry = configEntryCollection[_organizationUnitsKey];
+                    }
+                    else
+                    {
+                        organizationUnitsEntry = new ConfigurationEntry();
+                        organizationUnitsEntry.Key = _organizationUnitsKey;
+                        organizationUnitsEntry.ValueExtension = string.Empty;
+                        organizationUnitsEntry.ConfigurationType = ConfigurationTypeDAO.Instance().GetAssetDiscoveryType(session);
+                        organizationUnitsEntry.ConfigurationDataType = ConfigurationDataTypeDAO.Instance().GetTextDataType(session);
+                        ConfigurationEntryDAO.Instance().Persist(session, organizationUnitsEntry);
+                        session.SaveChanges();
+                    }
                 }
-                else
+            }
+            finally
+            {
+                if (session.IsOpen)
                 {
-                    organizationUnitsEntry = new ConfigurationEntry();
-                    organizationUnitsEntry.Key = _organizationUnitsKey;
-                    organizationUnitsEntry.ValueExtension = string.Empty;
-                    organizationUnitsEntry.ConfigurationType = ConfigurationTypeDAO.Instance().GetAssetDiscoveryType(session);
-                    organizationUnitsEntry.ConfigurationDataType = ConfigurationDataTypeDAO.Instance().GetTextDataType(session);
-                    ConfigurationEntryDAO.Instance().Persist(session, organizationUnitsEntry);
-                    session.SaveChanges();
+                    session.Close();
                 }
             }
 
@@ -97,10 +107,20 @@ namespace BrariVan.Business.Inventory
             if (ConfigurationUpdateFlags[_organizationUnitsKey])
             {
                 DBSession session = DBSession.OpenNew(_credentials);
-                using (session = session.Connect())
+                try
                 {
-                    ConfigurationEntryDAO.Instance().GetConfigurationEntryByKeyName(session, _organizationUnitsKey).ValueExtension = _organizationUnitsCollection.ToString();
-                    session.SaveChanges();
+                    using (session = session.Connect())
+                    {
+                        ConfigurationEntryDAO.Instance().GetConfigurationEntryByKeyName(session, _organizationUnitsKey).ValueExtension = _organizationUnitsCollection.ToString();
+                        session.SaveChanges();
+                    }
+                }
+                finally
+                {
+                    if (session.IsOpen)
+                    {
+                        session.Close();
+                    }
                 }
             }
         }
