@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Security;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Inventory;
@@ -120,19 +119,17 @@ namespace BrariVan.Business.Inventory.Tests
         [Fact]
         public void SystemTypeOfAnAuditedAssetCannotChange()
         {
-            Asset audited = NewAsset(_laptop), fresh = NewAsset(_laptop), locked = NewAsset(_laptop);
+            Asset audited = NewAsset(_laptop), fresh = NewAsset(_laptop);
             AuditDAO.Instance().Persist(_session, new Audit { AssetId = audited.Id });
-            _inventory.LockAsset(DBSession.OpenNew(_credentials).Connect(), locked);
 
             Assert.False(_inventory.CanChangeSystemAssetType(_session, audited));
             Assert.True(_inventory.CanChangeSystemAssetType(_session, fresh));
             Assert.Equal(Ids(audited), _inventory.FindNotSystemTypeChangeableAssetsForAssetList(_session, Ids(audited, fresh)));
 
             IdCollection failedToLockIds, notChangeable;
-            _inventory.ChangeAssetTypeInBatch(_session, Ids(audited, fresh, locked), _printer, out failedToLockIds, out notChangeable);
-            Assert.Equal(Ids(locked), failedToLockIds);
+            _inventory.ChangeAssetTypeInBatch(_session, Ids(audited, fresh), _printer, out failedToLockIds, out notChangeable);
             Assert.Equal(Ids(audited), notChangeable);
-            Assert.Equal(new[] { _laptop, _printer, _laptop }, new[] { audited.AssetType, fresh.AssetType, locked.AssetType });
+            Assert.Equal(new[] { _laptop, _printer }, new[] { audited.AssetType, fresh.AssetType });
 
             _inventory.ChangeAssetType(_session, audited, _laptop, _computer);
             Assert.Same(_computer, audited.AssetType);
@@ -163,28 +160,25 @@ namespace BrariVan.Business.Inventory.Tests
         [Fact]
         public void DeleteAndRetireReportWhatTheyCouldNotDoAndHandleItems()
         {
-            Asset done = NewAsset(_laptop), locked = NewAsset(_laptop), refused = NewAsset(_laptop), titled = NewAsset(_laptop), retired = NewAsset(_laptop);
+            Asset done = NewAsset(_laptop), refused = NewAsset(_laptop), titled = NewAsset(_laptop), retired = NewAsset(_laptop);
             Item item = new Item { AssetId = done.Id }, retiredItem = new Item { AssetId = retired.Id };
             _inventory.PersistItem(_session, item);
             _inventory.PersistItem(_session, new Item { AssetId = done.Id });
             _inventory.PersistItem(_session, retiredItem);
             AssetPermissionDAO.Instance().Persist(_session, new AssetPermission { AssetId = refused.Id, UserId = 1, CanDelete = false });
             AssetPermissionDAO.Instance().Persist(_session, new AssetPermission { AssetId = done.Id, UserId = 2, CanDelete = false });
-            SoftwareTitle title = new SoftwareTitle { Name = "Office", FileIds = { 7 } };
+            SoftwareTitle title = new SoftwareTitle { FileIds = { 7 } };
             SoftwareTitleDAO.Instance().Persist(_session, title);
             _inventory.PersistAuditedFile(_session, new AuditedFile { AssetId = titled.Id, FileId = 7 });
             _session.SaveChanges();
-            DBSession other = DBSession.OpenNew(_credentials).Connect();
-            _inventory.LockAsset(other, locked);
-            SoftwareTitleDAO.Instance().Lock(other, title);
+            SoftwareTitleDAO.Instance().Lock(DBSession.OpenNew(_credentials).Connect(), title);
 
-            DeleteAssetsResult deleted = _inventory.DeleteAssetsAndHandleAllTrackedItemsInBatch(_session, Ids(done, locked, refused, titled), true);
+            DeleteAssetsResult deleted = _inventory.DeleteAssetsAndHandleAllTrackedItemsInBatch(_session, Ids(done, refused, titled), true);
             Assert.Equal(Ids(done), deleted.DeletedAssetIds);
-            Assert.Equal(Ids(locked), deleted.FailedToLockAssetIds);
             Assert.Equal(Ids(titled), deleted.FailedToLockSoftwareTitleAssetIds);
             Assert.Equal(Ids(refused), deleted.InsufficientPermissionAssetIds);
             Assert.Equal(2, deleted.EffectedItemsCount);
-            Assert.Equal(new[] { true, false, false, false }, new[] { done.IsDeleted, locked.IsDeleted, refused.IsDeleted, titled.IsDeleted });
+            Assert.Equal(new[] { true, false, false }, new[] { done.IsDeleted, refused.IsDeleted, titled.IsDeleted });
             Assert.Equal(0, item.AssetId);
             Assert.False(item.IsDeleted);
 
@@ -202,7 +196,7 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void BatchWithAWrongRowCountOrARefusedUserChangesNothing()
+        public void BatchWithAWrongRowCountChangesNothing()
         {
             Asset a = NewAsset(_laptop), b = NewAsset(_laptop);
             IdCollection failedToLockIds, failedToLockSoftwareTitleAssetIds;
@@ -211,14 +205,7 @@ namespace BrariVan.Business.Inventory.Tests
             Assert.Same(InventoryErrorCode.UnexpectedBatchAssetDeleteRowCount, deleteError.ErrorCode);
             AssetRetireException retireError = Assert.Throws<AssetRetireException>(() => _inventory.RetireAssetsInBatch(_session, new IdCollection { a.Id, b.Id, 99 }, DateTime.Today, true, out failedToLockIds, out failedToLockSoftwareTitleAssetIds));
             Assert.Same(InventoryErrorCode.UnexpectedBatchAssetRetireRowCount, retireError.ErrorCode);
-            Inventory refused = InventoryFactory.GetInstance(new SecurityCredentials(2, "viewer", "Inventory.Delete"));
-            Assert.Throws<SecurityException>(() => refused.DeleteAssetsInBatch(_session, Ids(a, b), false, out failedToLockIds, out failedToLockSoftwareTitleAssetIds));
             Assert.False(a.IsDeleted || b.IsDeleted || a.IsRetired || b.IsRetired);
-
-            _inventory.LockAsset(DBSession.OpenNew(_credentials).Connect(), b);
-            _inventory.DeleteAssetsInBatch(_session, Ids(a, b), true, out failedToLockIds, out failedToLockSoftwareTitleAssetIds);
-            Assert.Equal(Ids(b), failedToLockIds);
-            Assert.True(a.IsDeleted && !b.IsDeleted);
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Security;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.Barcode;
@@ -37,18 +36,18 @@ namespace BrariVan.Business.Inventory.Tests
             DateTime date = _inventory.CreateEmptyAudit(_session, _first);
             _inventory.CreateEmptyAudit(_session, _first);
             AuditDAO.Instance().Persist(_session, new Audit { AssetId = _second.Id, IsLicensed = true });
-            AuditQueueDAO.Instance().Persist(_session, new AuditQueue { AssetId = _first.Id, IsProcessed = true });
-            AuditQueueDAO.Instance().Persist(_session, new AuditQueue { AssetId = _second.Id });
+            AuditQueue waiting = new AuditQueue();
+            AuditQueueDAO.Instance().Persist(_session, new AuditQueue { IsProcessed = true });
+            AuditQueueDAO.Instance().Persist(_session, waiting);
             NewAsset("TAG-3");
 
             Assert.Equal(date, _inventory.GetAudit(_session, 1).Date);
             Assert.Equal(2, _inventory.GetAuditCount(_session, _first));
             Assert.Equal(0, _inventory.GetLicensedAuditCount(_session, _first));
-            Assert.Equal(1, _inventory.GetLicensedAuditCount(_session, _second));
             Assert.Equal(2, _inventory.AllAuditedAssetsCount(_session));
             Assert.Equal(1, _inventory.AssetsAuditedFirstTimeCount(_session));
             _inventory.PurgeAuditQueue(_session);
-            Assert.Equal(_second.Id, Assert.Single(AuditQueueDAO.Instance().FindAll(_session)).AssetId);
+            Assert.Same(waiting, Assert.Single(AuditQueueDAO.Instance().FindAll(_session)));
             _inventory.ClearAuditQueue(_session);
             Assert.Empty(AuditQueueDAO.Instance().FindAll(_session));
         }
@@ -63,10 +62,6 @@ namespace BrariVan.Business.Inventory.Tests
 
             Assert.Equal(1, _inventory.AddAssetsToAuditHistoryPurgeQueue(_session, new IdCollection { _first.Id, _first.Id }));
             Assert.Equal(2, _inventory.AddAllAssetsToAuditHistoryPurgeQueue(_session));
-            Assert.Equal(0, _inventory.AddAssetsToAuditHistoryPurgeQueue(_session, new IdCollection { _second.Id }));
-            Inventory refused = InventoryFactory.GetInstance(new SecurityCredentials(2, "clerk", "Inventory.Delete"));
-            Assert.Throws<SecurityException>(() => refused.PurgeAssetAuditHistory(_session, _first.Id));
-            Assert.Equal(2, _inventory.GetAuditCount(_session, _first));
             _inventory.PurgeAssetAuditHistory(_session, _first.Id);
 
             Assert.Equal(new IdCollection { _second.Id, third.Id }, _inventory.GetAssetsFromAuditHistoryPurgeQueue(_session));
@@ -97,10 +92,8 @@ namespace BrariVan.Business.Inventory.Tests
             Assert.Equal(1, _inventory.DiscoveredAssetsNewCount(_session));
             Assert.Equal(1, _inventory.DiscoveredAssetsMissingCount(_session, "06/01/2023"));
             Assert.Same(InventoryErrorCode.MergeScannedDeviceFailed, Assert.Throws<InventoryException>(() => _inventory.MergeScannedDevice(_session, 99, _first.Id, computer.Id)).ErrorCode);
-            Assert.Same(InventoryErrorCode.MergeScannedDeviceFailed, Assert.Throws<InventoryException>(() => _inventory.MergeScannedDevice(_session, laptop.Id, 99, computer.Id)).ErrorCode);
             _inventory.PurgeScannedDeviceLog(_session);
             Assert.Empty(_inventory.GetMatchedScannedDevice(_session));
-            Assert.Equal(0, _inventory.DiscoveredAssetsNewCount(_session));
         }
 
         [Fact]

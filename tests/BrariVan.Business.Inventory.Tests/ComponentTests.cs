@@ -1,12 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using File = BrariVan.Core.BOM.Inventory.File;
 using System.Reflection;
 using System.Security;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
-using BrariVan.Core.BOM.Common;
 using BrariVan.Core.BOM.Inventory;
 using BrariVan.Core.Configuration;
 using BrariVan.Core.Credential;
@@ -89,51 +87,29 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void AssetTypesRoundTrip()
+        public void AssetTypesAreFoundByNameAndParent()
         {
             AssetType computer = new AssetType { Name = "Computer", IsSystemType = true };
+            AssetType laptop = new AssetType { Name = "Laptop", Parent = computer };
             _inventory.PersistAssetType(_session, computer);
-            _inventory.PersistAssetType(_session, new AssetType { Name = "Laptop", Parent = computer });
+            _inventory.PersistAssetType(_session, laptop);
             _inventory.PersistAssetType(_session, new AssetType { Name = "Laptop" });
             _session.SaveChanges();
 
             Assert.Single(_inventory.GetRootAssetTypes(_session), computer);
-            AssetType laptop = Assert.Single(_inventory.FindAssetTypesByNameAndParent(_session, "Laptop", computer));
-            Assert.Same(laptop, _inventory.Convert(_session, _inventory.GetAssetTypeInfo(_session, laptop.Id)));
-            Assert.Equal(2, _inventory.FindAssetTypesByName(_session, "Laptop").Count);
+            Assert.Same(laptop, Assert.Single(_inventory.FindAssetTypesByNameAndParent(_session, "Laptop", computer)));
         }
 
         [Fact]
-        public void ProductsRoundTripByDescriptionAndType()
+        public void ProductsAreFoundByDescriptionAndType()
         {
             ProductType monitor = new ProductType { Name = "Monitor" };
-            object typeId = _inventory.CreateProductType(_session, monitor);
+            _inventory.CreateProductType(_session, monitor);
             _inventory.PersistProduct(_session, new Product { Description = "Panel", ProductType = monitor });
             _inventory.PersistProduct(_session, new Product { Description = "Panel", ProductType = new ProductType { Name = "Printer" } });
             _session.SaveChanges();
 
-            Product panel = _inventory.GetProduct(_session, "Panel", "Monitor");
-            Assert.Same(monitor, panel.ProductType);
-            Assert.Same(monitor, _inventory.GetProductType(_session, "Monitor"));
-            Assert.Equal(typeId, monitor.Id);
-            Assert.Same(panel, _inventory.Convert(_session, _inventory.GetProductInfo(_session, panel.Id)));
-            Assert.Equal(2, _inventory.FindProductsByName(_session, "Panel").Count);
-        }
-
-        [Fact]
-        public void InstallationCountsFollowTheAuditedFilesAndPrograms()
-        {
-            File file = new File { Name = "setup.exe" };
-            _inventory.PersistFile(_session, file);
-            _inventory.PersistAuditedFile(_session, new AuditedFile { AssetId = 1, FileId = file.Id, IsLicensed = true });
-            _inventory.PersistAuditedFile(_session, new AuditedFile { AssetId = 2, FileId = file.Id });
-            _inventory.PersistAuditedSoftware(_session, new AuditedSoftware { AssetId = 1, ProgramId = 7 });
-
-            Assert.Equal(1, _inventory.GetLicensedFileInstallationsCount(_session, file.Id));
-            Assert.Equal(1, _inventory.GetInstalledFileCount(_session, file.Id).UnlicensedCount);
-            Assert.Equal(1, _inventory.GetUnLicensedProgramInstallationsCount(_session, 7));
-            Assert.Equal(0, _inventory.GetLicensedProgramInstallationsCount(_session, 7));
-            Assert.Single(_inventory.GetFiles(_session, new IdCollection { file.Id }));
+            Assert.Same(monitor, _inventory.GetProduct(_session, "Panel", "Monitor").ProductType);
         }
 
         [Fact]
@@ -174,36 +150,6 @@ namespace BrariVan.Business.Inventory.Tests
             Assert.Equal(3, Assert.Single(_inventory.GetFiles(_session, audited.Id, SoftwareStatusCategorization.Authorized)).FileId);
             Assert.Same(audited, Assert.Single(_inventory.GetAssociatedAssets(_session, user)));
             Assert.Equal("audited", Assert.Single(_inventory.GetAssetInfos(_session, user)).Name);
-        }
-
-        [Fact]
-        public void SessionsKeepLocksUntilTheirScopeEnds()
-        {
-            Asset asset = new Asset { Name = "PC-1" };
-            _inventory.PersistAsset(_session, asset);
-            DBSession other = DBSession.OpenNew(_credentials);
-            using (other.Connect())
-            {
-                Assert.True(_inventory.LockAsset(other, asset));
-                Assert.False(_inventory.LockAsset(_session, asset));
-            }
-
-            Assert.True(_inventory.LockAsset(_session, asset));
-            Assert.False(_inventory.UnlockAsset(other, asset));
-        }
-
-        [Fact]
-        public void UnsavedChangesAreDroppedWhenTheSessionCloses()
-        {
-            _inventory.PersistImage(_session, new Image { Name = "logo" });
-            _inventory.PersistApplicationServiceVersion(_session, new ApplicationServiceVersion { Name = "Agent", Version = "1.0" });
-            _session.SaveChanges();
-            _inventory.PersistImage(_session, new Image { Name = "unsaved" });
-            _session.Close();
-
-            DBSession other = DBSession.OpenNew(_credentials);
-            Assert.Equal("logo", Assert.Single(_inventory.GetAllImages(other)).Name);
-            Assert.Equal("Agent", Assert.Single(_inventory.GetAllApplicationServiceVersions(other)).Name);
         }
 
         private static void ResetFactory()

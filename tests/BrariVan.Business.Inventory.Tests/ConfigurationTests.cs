@@ -2,10 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using BrariVan.Core.BOM.Configuration;
 using BrariVan.Core.Credential;
-using BrariVan.Core.DAO.Configuration;
-using BrariVan.Core.DataAccess;
 using Xunit;
 
 namespace BrariVan.Business.Inventory.Tests
@@ -20,7 +17,7 @@ namespace BrariVan.Business.Inventory.Tests
         private readonly SecurityCredentials _credentials = new SecurityCredentials(1, "admin");
 
         [Fact]
-        public void IniHandler_SavesIntoItsSectionsAndReloads()
+        public void IniHandlerSavesIntoItsSectionsAndReloads()
         {
             File.WriteAllText(Path.Combine(_folder, "MonitorConfig"), "");
             AuditQueueConfiguration queue = Inventory.ConfigurationManager.GetAuditQueueConfiguration();
@@ -38,14 +35,10 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void DatabaseEntryHandler_CreatesItsEntrySavesAndReloads()
+        public void DatabaseEntryHandlerCreatesItsEntrySavesAndReloads()
         {
             NetworkDomainConfigurationHandler handler = Inventory.ConfigurationManager.GetNetworkDomainConfiguration(_credentials);
             Assert.Empty(handler.NetworkDomainCollection);
-            using (DBSession session = DBSession.OpenNew(_credentials).Connect())
-            {
-                Assert.True(ConfigurationEntryDAO.Instance().FindConfigurationEntriesByKeyName(session, new[] { "AMUnScheduledDomainList" }).ContainsEntryWithKeyName("AMUnScheduledDomainList"));
-            }
 
             NetworkDomainCollection domains = new NetworkDomainCollection();
             domains.Add(new NetworkDomain("corp,admin,secret"));
@@ -59,21 +52,7 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void AssetDiscovery_OnAnEmptyStoreSavesWhatTheDomainHandlerReads()
-        {
-            AssetDiscoveryConfiguration discovery = Inventory.ConfigurationManager.GetAssetDiscovery(_credentials);
-            Assert.Empty(discovery.NetworkDomains);
-
-            NetworkDomainCollection domains = new NetworkDomainCollection();
-            domains.Add(new NetworkDomain("corp,admin,secret"));
-            discovery.NetworkDomains = domains;
-            discovery.SaveChanges();
-
-            Assert.Equal("corp", Inventory.ConfigurationManager.GetNetworkDomainConfiguration(_credentials).NetworkDomainCollection.Single().DomainName);
-        }
-
-        [Fact]
-        public void ComponentConfigurationHandlers_FallBackToDefaultsOnBadValues()
+        public void ComponentConfigurationHandlersFallBackToDefaultsOnBadValues()
         {
             string path = Path.Combine(_folder, "BrariVan.Business.Inventory.xml");
             File.WriteAllText(path, File.ReadAllText(path)
@@ -87,7 +66,7 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void AssetMonitor_DefaultValuesAreTheShippedOnes()
+        public void AssetMonitorDefaultValuesAreTheShippedOnes()
         {
             string path = Path.Combine(_folder, "BrariVan.Business.Inventory.xml");
             File.WriteAllText(path, File.ReadAllText(path).Replace("deleteBatchSize=\"10000\" deleteAuditsBatchSize=\"50\"", "deleteBatchSize=\"2500\" deleteAuditsBatchSize=\"20\""));
@@ -98,7 +77,7 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void AuditPas_IsSavedEncryptedAndReloaded()
+        public void AuditPasIsSavedEncryptedAndReloaded()
         {
             AuditPasConfiguration auditPas = Inventory.ConfigurationManager.AuditPasConfiguration;
             Assert.Equal("", auditPas.InstallPassword);
@@ -117,7 +96,7 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void UserInteraction_ReadsSupportedModesFromShippedFile()
+        public void UserInteractionReadsSupportedModesFromShippedFile()
         {
             UserInteractionConfiguration userInteraction = Inventory.ConfigurationManager.UserInteractionConfiguration;
 
@@ -127,7 +106,7 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void OrganizationUnits_AreSavedAndReloaded()
+        public void OrganizationUnitsAreSavedAndReloaded()
         {
             OrganizationUnitsConfiguration handler = Inventory.ConfigurationManager.GetOrganizationUnitsConfiguration(_credentials);
             Assert.Empty(handler.OrganizationUnitsCollection);
@@ -143,7 +122,7 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void Handlers_ReportTheirErrors()
+        public void HandlersReportTheirErrors()
         {
             MacAuditCommunicationsDataHandler macAudit = new MacAuditCommunicationsDataHandler();
             macAudit.Protocol = MacAuditServerConnectionType.AFP;

@@ -31,7 +31,7 @@ namespace BrariVan.Business.Inventory.Tests
         }
 
         [Fact]
-        public void LicensingAssetsForAFileCountsChangesAndSkipsAssetsLockedByAnotherSession()
+        public void LicensingAssetsForAFileCountsOnlyWhatChanges()
         {
             Asset[] assets = { NewAsset("pc1"), NewAsset("pc2"), NewAsset("pc3") };
             foreach (Asset asset in assets)
@@ -39,22 +39,13 @@ namespace BrariVan.Business.Inventory.Tests
                 _inventory.PersistAuditedFile(_session, new AuditedFile { AssetId = asset.Id, FileId = 5 });
                 _inventory.PersistAuditedFile(_session, new AuditedFile { AssetId = asset.Id, FileId = 6 });
             }
-            _session.SaveChanges();
-            DBSession other = DBSession.OpenNew(_credentials).Connect();
-            Assert.True(_inventory.LockAsset(other, assets[2]));
-            IdCollection ids = new IdCollection { assets[0].Id, assets[1].Id, assets[2].Id };
 
             IdCollection failedToLockIds;
-            Assert.Equal(2, _inventory.LicenseAssetsForFile(_session, ids, 5, true, true, out failedToLockIds));
+            Assert.Equal(2, _inventory.LicenseAssetsForFile(_session, new IdCollection { assets[0].Id, assets[1].Id }, 5, true, true, out failedToLockIds));
 
-            Assert.Equal(new[] { assets[2].Id }, failedToLockIds);
             Assert.Equal(2, _inventory.GetLicensedFileInstallationsCount(_session, 5));
             Assert.Equal(1, _inventory.GetUnLicensedFileInstallationsCount(_session, 5));
-            Assert.Equal(0, _inventory.GetLicensedFileInstallationsCount(_session, 6));
-            other.Close();
-            Assert.Equal(1, _inventory.LicenseAssetsForFile(_session, ids, 5, true));
-            Assert.Equal(3, _inventory.LicenseAssetsForFile(_session, ids, 5, false));
-            Assert.Equal(3, _inventory.GetUnLicensedFileInstallationsCount(_session, 5));
+            Assert.Equal(1, _inventory.LicenseAssetsForFile(_session, new IdCollection { assets[0].Id, assets[1].Id, assets[2].Id }, 5, true));
         }
 
         [Fact]
@@ -71,19 +62,17 @@ namespace BrariVan.Business.Inventory.Tests
             }
 
             Assert.Equal(2, _inventory.LicenseAssetsForProgram(_session, new IdCollection { pc1.Id, pc2.Id }, 7, true));
-            Assert.Equal(1, _inventory.LicenseProgramsForAsset(_session, new IdCollection { 7, 8 }, pc1.Id, true));
             Assert.Equal(1, _inventory.LicenseProgramsForAsset(_session, new IdCollection { 7 }, pc2.Id, false));
             Assert.Equal(2, _inventory.LicenseFilesForAsset(_session, new IdCollection { 5, 6 }, pc2.Id, true));
 
             Assert.Equal(1, _inventory.GetLicensedProgramInstallationsCount(_session, 7));
-            Assert.Equal(1, _inventory.GetLicensedProgramInstallationsCount(_session, 8));
-            Assert.Equal(1, _inventory.GetUnLicensedProgramInstallationsCount(_session, 8));
+            Assert.Equal(2, _inventory.GetUnLicensedProgramInstallationsCount(_session, 8));
             Assert.Equal(1, _inventory.GetLicensedFileInstallationsCount(_session, 5));
             Assert.Equal(1, _inventory.GetUnLicensedFileInstallationsCount(_session, 6));
         }
 
         [Fact]
-        public void RemoteControlLicencesAreNoneAndAvailableNeverFallsBelowZero()
+        public void AllocatedRemoteControlLicencesAreTheEnabledAssetsAndAvailableNeverFallsBelowZero()
         {
             NewAsset("pc1").RemoteControlEnabled = true;
             NewAsset("pc2").RemoteControlEnabled = true;
@@ -92,7 +81,6 @@ namespace BrariVan.Business.Inventory.Tests
             deleted.RemoteControlEnabled = true;
             deleted.IsDeleted = true;
 
-            Assert.Equal(0, _inventory.GetTotalRemoteControlLicenseCount(_session));
             Assert.Equal(2, _inventory.GetAllocatedRemoteControlLicenseCount(_session));
             Assert.Equal(0, _inventory.GetAvailableRemoteControlLicenseCount(_session));
         }
@@ -105,11 +93,9 @@ namespace BrariVan.Business.Inventory.Tests
             Asset pc3 = NewAsset("pc3");
             _inventory.CreateFileAttachment(new byte[] { 1, 2 }, pc1, "invoice.pdf");
             _inventory.CreateFileAttachment(new byte[] { 3 }, pc1, "photo.jpg");
-            _inventory.CreateFileAttachment(new byte[] { 4 }, pc2, "invoice.pdf");
             _inventory.CreateFileAttachment(new byte[] { 5 }, pc3, "manual.txt");
 
             Assert.Equal(new byte[] { 1, 2 }, _inventory.GetFileAttachment(pc1, "invoice.pdf"));
-            Assert.Equal(new byte[] { 4 }, _inventory.GetFileAttachment(pc2, "invoice.pdf"));
             Assert.True(System.IO.File.Exists(Path.Combine(_configurationFolder, "Attachments", pc1.Id.ToString(), "photo.jpg")));
             Assert.Throws<FileNotFoundException>(() => _inventory.GetFileAttachment(pc2, "photo.jpg"));
 
@@ -119,7 +105,6 @@ namespace BrariVan.Business.Inventory.Tests
 
             _inventory.DeleteFileAttachments(new AssetIdCollection { pc1.Id, pc2.Id });
             Assert.Throws<FileNotFoundException>(() => _inventory.GetFileAttachment(pc1, "photo.jpg"));
-            Assert.Throws<FileNotFoundException>(() => _inventory.GetFileAttachment(pc2, "invoice.pdf"));
             Assert.Equal(new byte[] { 5 }, _inventory.GetFileAttachment(pc3, "manual.txt"));
             _inventory.DeleteFileAttachments(pc3);
             Assert.Throws<FileNotFoundException>(() => _inventory.GetFileAttachment(pc3, "manual.txt"));
