@@ -19,7 +19,6 @@ namespace BrariVan.Core.BOM.Inventory
         public bool IsIgnored { get; set; }
         public bool RemoteControlEnabled { get; set; }
         public bool IsDeleted { get; set; }
-        public int DeletedVersion { get; set; }
         public bool IsRetired { get; set; }
         public DateTime? RetiredDate { get; set; }
     }

@@ -1,7 +1,4 @@
 // Stand-in for the maker's count of a file's audited installations (BrariVan.Core.DAO.Inventory) over the in-memory store.
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.Inventory;
 
@@ -19,8 +16,7 @@ namespace BrariVan.Core.DAO.Inventory
         public new InstalledFileCount Retrieve(DBSession session, object id)
         {
             int fileId = System.Convert.ToInt32(id);
-            List<AuditedFile> installations = session.Query<AuditedFile>().Where(o => o.FileId == fileId).ToList();
-            return new InstalledFileCount { Id = fileId, LicensedCount = installations.Count(o => o.IsLicensed), UnlicensedCount = installations.Count(o => !o.IsLicensed) };
+            return new InstalledFileCount { Id = fileId, LicensedCount = FileDAO.Instance().GetLicensedFileInstallationsCount(session, fileId), UnlicensedCount = FileDAO.Instance().GetUnLicensedFileInstallationsCount(session, fileId) };
         }
     }
 }

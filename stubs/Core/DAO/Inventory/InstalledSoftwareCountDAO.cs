@@ -1,7 +1,4 @@
 // Stand-in for the maker's count of a program's audited installations (BrariVan.Core.DAO.Inventory) over the in-memory store.
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.BOM.Inventory;
 
@@ -19,8 +16,7 @@ namespace BrariVan.Core.DAO.Inventory
         public new InstalledSoftwareCount Retrieve(DBSession session, object id)
         {
             int programId = System.Convert.ToInt32(id);
-            List<AuditedSoftware> installations = session.Query<AuditedSoftware>().Where(o => o.ProgramId == programId).ToList();
-            return new InstalledSoftwareCount { Id = programId, LicensedCount = installations.Count(o => o.IsLicensed), UnlicensedCount = installations.Count(o => !o.IsLicensed) };
+            return new InstalledSoftwareCount { Id = programId, LicensedCount = AuditedSoftwareDAO.Instance().GetLicensedProgramInstallationsCount(session, programId), UnlicensedCount = AuditedSoftwareDAO.Instance().GetUnLicensedProgramInstallationsCount(session, programId) };
         }
     }
 }

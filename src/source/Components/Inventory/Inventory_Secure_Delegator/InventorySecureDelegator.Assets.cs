@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
@@ -398,7 +397,6 @@ namespace BrariVan.Business.Inventory
             assets.RemoveAll(a => titleLockedIds.Contains(a.Id));
             failedToLockSoftwareTitleAssetIds = titleLockedIds;
 
-            int deletedVersion = LastDeletedVersion(session) + 1;
             IdCollection doneIds = new IdCollection();
             foreach (Asset asset in assets)
             {
@@ -410,7 +408,6 @@ namespace BrariVan.Business.Inventory
                 else
                 {
                     asset.IsDeleted = true;
-                    asset.DeletedVersion = deletedVersion;
                 }
                 AssetDAO.Instance().Update(session, asset);
                 doneIds.Add(asset.Id);
@@ -418,7 +415,7 @@ namespace BrariVan.Business.Inventory
             if (!retireDateTime.HasValue && doneIds.Count > 0)
             {
                 ConfigurationEntry versionEntry = DeletedVersionEntry(session);
-                versionEntry.Value = deletedVersion.ToString();
+                versionEntry.Value = (LastDeletedVersion(session) + 1).ToString();
                 ConfigurationEntryDAO.Instance().Update(session, versionEntry);
             }
             return doneIds;
