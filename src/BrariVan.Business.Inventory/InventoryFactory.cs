@@ -128,9 +128,12 @@ namespace BrariVan.Business.Inventory
                     factoryInstance.OnInit(credentials);
                     if (_observerClassType != null)
                     {
-                        if (Observer == null)
+                        lock (FactoryInitializationLock)
                         {
-                            Observer = (AbstractInventoryObserver)Activator.CreateInstance(_observerClassType);
+                            if (Observer == null)
+                            {
+                                Observer = (AbstractInventoryObserver)Activator.CreateInstance(_observerClassType);
+                            }
                         }
                         factoryInstance.Observer = Observer;
                     }

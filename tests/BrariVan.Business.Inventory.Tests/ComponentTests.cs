@@ -84,6 +84,9 @@ namespace BrariVan.Business.Inventory.Tests
             Assert.Throws<SecurityException>(() => inventory.PersistAssetType(_session, new AssetType { Name = "Computer" }));
             Assert.Empty(inventory.GetAllAssetTypes(_session));
             Assert.Throws<SecurityException>(() => InventoryFactory.GetInstance(null).GetAllAssetTypes(_session));
+
+            _inventory.OnReinit(viewer);
+            Assert.Throws<SecurityException>(() => _inventory.PersistAssetType(_session, new AssetType { Name = "Computer" }));
         }
 
         [Fact]

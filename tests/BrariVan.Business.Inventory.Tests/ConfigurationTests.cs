@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using BrariVan.Core.Credential;
+using BrariVan.Core.DAO.Configuration;
+using BrariVan.Core.DataAccess;
 using Xunit;
 
 namespace BrariVan.Business.Inventory.Tests
@@ -45,10 +47,36 @@ namespace BrariVan.Business.Inventory.Tests
             domains.Add(new NetworkDomain("lab,root,toor"));
             handler.NetworkDomainCollection = domains;
             handler.SaveChanges();
+            handler.NetworkDomainCollection.Add(new NetworkDomain("hq,\"ad,min\",\"pass,word\""));
+            handler.SaveChanges();
 
             NetworkDomain reloaded = Inventory.ConfigurationManager.GetNetworkDomainConfiguration(_credentials).NetworkDomainCollection[1];
             Assert.Equal(new[] { "lab", "root", "toor" }, new[] { reloaded.DomainName, reloaded.LoginName, reloaded.Password });
-            Assert.Equal(new[] { "corp", "lab" }, Inventory.ConfigurationManager.GetAssetDiscovery(_credentials).NetworkDomains.Select(d => d.DomainName));
+            NetworkDomain quoted = Inventory.ConfigurationManager.GetNetworkDomainConfiguration(_credentials).NetworkDomainCollection[2];
+            Assert.Equal(new[] { "hq", "ad,min", "pass,word" }, new[] { quoted.DomainName, quoted.LoginName, quoted.Password });
+            Assert.Equal(new[] { "corp", "lab", "hq" }, Inventory.ConfigurationManager.GetAssetDiscovery(_credentials).NetworkDomains.Select(d => d.DomainName));
+            using (DBSession session = DBSession.OpenNew(_credentials).Connect())
+            {
+                Assert.DoesNotContain("toor", ConfigurationEntryDAO.Instance().GetConfigurationEntryByKeyName(session, "AMUnScheduledDomainList").ValueExtension);
+            }
+        }
+
+        [Fact]
+        public void AddressesEditedInPlaceAndADisabledEmailAreSaved()
+        {
+            IpAddressConfiguration addresses = Inventory.ConfigurationManager.GetIpAddressConfiguration(_credentials);
+            addresses.IPAddressCollection.Add(new IpAddress("10.0.0.1"));
+            addresses.SaveChanges();
+            Assert.Equal("10.0.0.1", Inventory.ConfigurationManager.GetIpAddressConfiguration(_credentials).IPAddressCollection.ToString());
+
+            AutomatedScheduleConfiguration schedule = Inventory.ConfigurationManager.GetAutomatedScheduleConfiguration(_credentials);
+            schedule.ScheduleEmailEnabled = true;
+            schedule.SaveChanges();
+            schedule = Inventory.ConfigurationManager.GetAutomatedScheduleConfiguration(_credentials);
+            Assert.True(schedule.ScheduleEmailEnabled);
+            schedule.ScheduleEmailEnabled = false;
+            schedule.SaveChanges();
+            Assert.False(Inventory.ConfigurationManager.GetAutomatedScheduleConfiguration(_credentials).ScheduleEmailEnabled);
         }
 
         [Fact]
@@ -128,6 +156,11 @@ namespace BrariVan.Business.Inventory.Tests
             macAudit.Protocol = MacAuditServerConnectionType.AFP;
             macAudit.ServerName = "";
             Assert.Equal("Server Name cannot be empty", Assert.Throws<ApplicationException>(() => macAudit.SaveChanges()).Message);
+
+            File.Delete(Path.Combine(_folder, "MonitorConfig"));
+            macAudit = new MacAuditCommunicationsDataHandler();
+            macAudit.ServerEnabled = true;
+            macAudit.SaveChanges();
 
             File.Delete(Path.Combine(_folder, "AuditPAS"));
             Assert.Throws<ApplicationException>(() => Inventory.ConfigurationManager.AuditPasConfiguration);

@@ -108,6 +108,11 @@ namespace BrariVan.Business.Inventory.Tests
             Assert.Equal(new byte[] { 5 }, _inventory.GetFileAttachment(pc3, "manual.txt"));
             _inventory.DeleteFileAttachments(pc3);
             Assert.Throws<FileNotFoundException>(() => _inventory.GetFileAttachment(pc3, "manual.txt"));
+
+            string outside = Path.Combine(_configurationFolder, "notes.txt");
+            Assert.Throws<ArgumentException>(() => _inventory.CreateFileAttachment(new byte[] { 7 }, pc1, outside));
+            Assert.False(System.IO.File.Exists(outside));
+            Assert.Throws<ArgumentException>(() => _inventory.GetFileAttachment(pc1, Path.Combine(_configurationFolder, "BrariVan.Business.Inventory.xml")));
         }
 
         [Fact]

@@ -317,7 +317,10 @@ namespace BrariVan.Business.Inventory
                         }
                     }
 
-                    _scheduleConfigurationEntry[_automationScheduleEmailEnabledKey].Value = (_emailEnabled).ToString();
+                    if (ConfigurationUpdateFlags[_automationScheduleEmailEnabledKey])
+                    {
+                        _scheduleConfigurationEntry[_automationScheduleEmailEnabledKey].Value = Convert.ToInt32(ScheduleEmailEnabled).ToString();
+                    }
 
                     if (ConfigurationUpdateFlags[_automationScheduleCreateWOKey])
                     {

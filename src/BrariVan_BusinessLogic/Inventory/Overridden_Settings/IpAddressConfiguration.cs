@@ -39,6 +39,7 @@ namespace BrariVan.Business.Inventory
                 {
                     _ipAddressCollection = new IpAddressCollection();
                 }
+                ConfigurationUpdateFlags[_ipAddressKey] = true;
                 return _ipAddressCollection;
             }
             set

@@ -2723,6 +2723,7 @@ namespace BrariVan.Business.Inventory
         }
         public override void OnReinit(object initData)
         {
+            _credentials = (SecurityCredentials)initData;
             if (this.SecureDelegator != null)
             {
                 this.SecureDelegator.OnReinit(initData);

@@ -152,6 +152,10 @@ namespace BrariVan.Business.Inventory
             {
                 ConfigurationLocator auditConfigurationLocator = ConfigurationLocatorFactory.GetSystemConfigurationLocator(_auditConfigLocatorKey);
                 ConfigurationSection auditConfigurationSection = configuration.GetRootSection(auditConfigurationLocator);
+                if (auditConfigurationSection == null)
+                {
+                    return;
+                }
 
                 byte[] auditConfigurationDataContent = auditConfigurationSection.ConfigurationData.Content;
                 INIWrapper auditConfigurationData = INIHandler.ConvertByteArrayToFile(_auditConfigFileName, auditConfigurationDataContent);

@@ -44,7 +44,7 @@ namespace BrariVan.Business.Inventory
         {
             if (this.ConfigurationUpdateFlags[AssetDiscoveryConfiguration.DomainListKey])
             {
-                _networkDomainConfigurationEntry.ValueExtension = _networkDomains.ToString();
+                _networkDomainConfigurationEntry.ValueExtension = ConfigurationEncryption.Encrypt(_networkDomains.ToString());
                 using (this._dbSession = this._dbSession.Connect())
                 {
                    this._dbSession.SaveChanges();
@@ -67,13 +67,13 @@ namespace BrariVan.Business.Inventory
             String domainStr = _networkDomainConfigurationEntry.ValueExtension;
             if (string.IsNullOrEmpty(domainStr) == false)
             {
-                String data = domainStr.Remove(0, 1);
-                if (data.Length > 0)
-                    data = data.Remove(data.Length - 1, 1);
-                string[] tempDomainList = data.Split(new string[] { "\",\"" }, StringSplitOptions.None);
+                // a list saved before the lists were encrypted is plain text, and starts with a quote
+                if (!domainStr.StartsWith("\""))
+                    domainStr = ConfigurationEncryption.Decrypt(domainStr);
+                string[] tempDomainList = StringUtility.AnsiQuotedStringToArray(domainStr);
                 foreach (string domainBuff in tempDomainList)
                 {
-                    this._networkDomains.Add(new NetworkDomain(domainBuff));
+                    this._networkDomains.Add(new NetworkDomain(StringUtility.FromAnsiQuotedString(domainBuff)));
                 }
             }
         }

@@ -2,14 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
-using System.Text;
 using BrariVan.Utility.Common;
 
 namespace BrariVan.Business.Inventory
 {
     /// <summary>
-    /// Reads and writes the credentials of the AuditPAS.ini file, which is kept encrypted (AES with the component's key;
-    /// the random IV leads the encrypted bytes). Empty content reads as empty values.
+    /// Reads and writes the credentials of the AuditPAS.ini file, which is kept encrypted (AES with the component's key,
+    /// see <see cref="ConfigurationEncryption"/>; the random IV leads the encrypted bytes). Empty content reads as empty values.
     /// </summary>
     public class AuditPasINIUtility
     {
@@ -19,7 +18,6 @@ namespace BrariVan.Business.Inventory
         private const string _shareSectionName = "Share";
         private const string _userNameKey = "UserName";
         private const string _passwordKey = "Password";
-        private static readonly byte[] _componentKey = SHA256.HashData(Encoding.UTF8.GetBytes("BrariVan.Business.Inventory.AuditPAS"));
         #endregion
 
         #region Members
@@ -74,7 +72,7 @@ namespace BrariVan.Business.Inventory
                 iniFile.WriteINIValue(_shareSectionName, _passwordKey, SharePassword);
                 using (Aes aes = Aes.Create())
                 {
-                    aes.Key = _componentKey;
+                    aes.Key = ConfigurationEncryption.Key();
                     return new MemoryStream(aes.IV.Concat(aes.EncryptCbc(INIHandler.ConvertINIFileToByteArray(iniFile), aes.IV)).ToArray());
                 }
             }
@@ -94,7 +92,7 @@ namespace BrariVan.Business.Inventory
             }
             using (Aes aes = Aes.Create())
             {
-                aes.Key = _componentKey;
+                aes.Key = ConfigurationEncryption.Key();
                 return aes.DecryptCbc(encryptedContent.AsSpan(16), encryptedContent.AsSpan(0, 16));
             }
         }

@@ -54,7 +54,7 @@ namespace BrariVan.Business.Inventory
 
             string folder = AttachmentFolder(asset.Id);
             System.IO.Directory.CreateDirectory(folder);
-            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, attachmentName), fileContent);
+            System.IO.File.WriteAllBytes(AttachmentPath(asset.Id, attachmentName), fileContent);
         }
 
         public int LicenseAssetsForFile(SecurityCredentials credentials, DBSession dbSession, IdCollection assetIds, int fileId, bool shouldLicense, bool acquireLockFirst, out IdCollection failedToLockIds)
@@ -208,9 +208,23 @@ namespace BrariVan.Business.Inventory
             return System.IO.Path.Combine(RampComponentConfiguration.ConfigurationFolder, attachmentsFolder, assetId.ToString());
         }
 
+        /// <summary>
+        /// The path of an asset's attachment, in the asset's folder; a name that leads out of that folder is refused.
+        /// </summary>
+        private static string AttachmentPath(int assetId, string attachmentName)
+        {
+            string folder = System.IO.Path.GetFullPath(AttachmentFolder(assetId));
+            string path = System.IO.Path.GetFullPath(System.IO.Path.Combine(folder, attachmentName));
+            if (System.IO.Path.GetDirectoryName(path) != folder)
+            {
+                throw new ArgumentException("The attachment name " + attachmentName + " leads out of the folder of asset " + assetId + ".", "attachmentName");
+            }
+            return path;
+        }
+
         private static string ExistingAttachmentPath(Asset asset, string attachmentName)
         {
-            string path = System.IO.Path.Combine(AttachmentFolder(asset.Id), attachmentName);
+            string path = AttachmentPath(asset.Id, attachmentName);
             if (!System.IO.File.Exists(path))
             {
                 throw new System.IO.FileNotFoundException("Asset " + asset.Id + " has no attachment named " + attachmentName + ".", path);

@@ -375,6 +375,10 @@ namespace BrariVan.Business.Inventory
             using (Configuration configuration = ConfigurationFactory.GetInstance())
             {
                 ConfigurationSection rootSection = configuration.GetRootSection(_monitorConfigLocator);
+                if (rootSection == null)
+                {
+                    return;
+                }
 
                 byte[] content = rootSection.ConfigurationData.Content;
 

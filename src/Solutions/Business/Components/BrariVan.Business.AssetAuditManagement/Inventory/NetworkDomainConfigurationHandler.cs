@@ -25,6 +25,7 @@ namespace BrariVan.Business.Inventory
                 {
                     _domainsCollection = new NetworkDomainCollection();
                 }
+                ConfigurationUpdateFlags[_domainKey] = true;
                 return _domainsCollection;
             }
             set
@@ -98,12 +99,15 @@ namespace BrariVan.Business.Inventory
             string valueExtension = _domainEntry.ValueExtension;
             if (!string.IsNullOrEmpty(valueExtension))
             {
-                string newValueExtension = valueExtension.Remove(0, 1);
-                newValueExtension = newValueExtension.Remove(newValueExtension.Length - 1, 1);
-                string[] valueArray = newValueExtension.Split(new string[] { "\",\"" }, System.StringSplitOptions.None);
+                // a list saved before the lists were encrypted is plain text, and starts with a quote
+                if (!valueExtension.StartsWith(QuoteStr))
+                {
+                    valueExtension = ConfigurationEncryption.Decrypt(valueExtension);
+                }
+                string[] valueArray = BrariVan.Utility.Common.StringUtility.AnsiQuotedStringToArray(valueExtension);
                 foreach (string value in valueArray)
                 {
-                    string valueReplaced= value.Replace("\"\"", "\"");
+                    string valueReplaced = BrariVan.Utility.Common.StringUtility.FromAnsiQuotedString(value);
                     _domainsCollection.Add(new NetworkDomain(valueReplaced));
                 }
             }
@@ -125,7 +129,7 @@ namespace BrariVan.Business.Inventory
                     using (session = session.Connect())
                     {
                         _domainEntry = ConfigurationEntryDAO.Instance().GetConfigurationEntryByKeyName(session, _domainKey);
-                        _domainEntry.ValueExtension = _domainsCollection.ToString();
+                        _domainEntry.ValueExtension = ConfigurationEncryption.Encrypt(_domainsCollection.ToString());
                         session.SaveChanges();
                     }
                 }

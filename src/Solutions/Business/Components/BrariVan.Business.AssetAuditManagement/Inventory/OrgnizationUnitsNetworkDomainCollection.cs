@@ -70,8 +70,11 @@ namespace BrariVan.Business.Inventory
                     orgUnitsInfo = orgUnitsInfo.Remove(orgUnitsInfo.IndexOf("\"\""), 1);
                 }
 
-                _organizationalUnitFullPath = orgUnitsInfo.Substring(orgUnitsInfo.IndexOf("\"\""), orgUnitsInfo.Length - orgUnitsInfo.IndexOf("\"\""));
-                orgUnitsInfo = orgUnitsInfo.Remove(orgUnitsInfo.IndexOf("\"\"") - 1, _organizationalUnitFullPath.Length + 1);
+                if (orgUnitsInfo.IndexOf("\"\"") > 0)
+                {
+                    _organizationalUnitFullPath = orgUnitsInfo.Substring(orgUnitsInfo.IndexOf("\"\""), orgUnitsInfo.Length - orgUnitsInfo.IndexOf("\"\""));
+                    orgUnitsInfo = orgUnitsInfo.Remove(orgUnitsInfo.IndexOf("\"\"") - 1, _organizationalUnitFullPath.Length + 1);
+                }
 
                 string[] ouInfoArray = GetCommaDelimitedStrings(orgUnitsInfo);
 
@@ -97,7 +100,7 @@ namespace BrariVan.Business.Inventory
 
         public override string ToString()
         {
-            string ouName = OrganizationalUnitName.Contains(" ") || OrganizationalUnitName.Contains(",") ? "\"\"" + OrganizationalUnitName + "\"\"" : OrganizationalUnitName;
+            string ouName = OrganizationalUnitName != null && (OrganizationalUnitName.Contains(" ") || OrganizationalUnitName.Contains(",")) ? "\"\"" + OrganizationalUnitName + "\"\"" : OrganizationalUnitName;
             return string.Format("{0},{1},{2},{3}", ouName, UserName, Password, OrganizationalUnitFullPath);
         }
     }
