@@ -1,14 +1,12 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Security.Cryptography;
 using BrariVan.Utility.Common;
 
 namespace BrariVan.Business.Inventory
 {
     /// <summary>
-    /// Reads and writes the credentials of the AuditPAS.ini file, which is kept encrypted (AES with the component's key,
-    /// see <see cref="ConfigurationEncryption"/>; the random IV leads the encrypted bytes). Empty content reads as empty values.
+    /// Reads and writes the credentials of the AuditPAS.ini file, which is kept encrypted with the component's key
+    /// (see <see cref="ConfigurationEncryption"/>). Empty content reads as empty values.
     /// </summary>
     public class AuditPasINIUtility
     {
@@ -70,11 +68,7 @@ namespace BrariVan.Business.Inventory
                 iniFile.WriteINIValue(_installSectionName, _passwordKey, InstallPassword);
                 iniFile.WriteINIValue(_shareSectionName, _userNameKey, ShareUserName);
                 iniFile.WriteINIValue(_shareSectionName, _passwordKey, SharePassword);
-                using (Aes aes = Aes.Create())
-                {
-                    aes.Key = ConfigurationEncryption.Key();
-                    return new MemoryStream(aes.IV.Concat(aes.EncryptCbc(INIHandler.ConvertINIFileToByteArray(iniFile), aes.IV)).ToArray());
-                }
+                return new MemoryStream(ConfigurationEncryption.Encrypt(INIHandler.ConvertINIFileToByteArray(iniFile)));
             }
             finally
             {
@@ -90,11 +84,7 @@ namespace BrariVan.Business.Inventory
             {
                 return new byte[0];
             }
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = ConfigurationEncryption.Key();
-                return aes.DecryptCbc(encryptedContent.AsSpan(16), encryptedContent.AsSpan(0, 16));
-            }
+            return ConfigurationEncryption.Decrypt(encryptedContent);
         }
         #endregion
     }

@@ -20,16 +20,27 @@ namespace BrariVan.Business.Inventory
 
         #region Methods
         /// <summary>
-        /// Gets the component's key, making it on first use.
+        /// Encrypts the bytes; the random IV leads the result.
         /// </summary>
-        internal static byte[] Key()
+        internal static byte[] Encrypt(byte[] content)
         {
-            string path = Path.Combine(RampComponentConfiguration.ConfigurationFolder, _keyFileName);
-            if (!File.Exists(path))
+            using (Aes aes = Aes.Create())
             {
-                File.WriteAllBytes(path, RandomNumberGenerator.GetBytes(32));
+                aes.Key = Key();
+                return aes.IV.Concat(aes.EncryptCbc(content, aes.IV)).ToArray();
             }
-            return File.ReadAllBytes(path);
+        }
+
+        /// <summary>
+        /// Undoes Encrypt(byte[]).
+        /// </summary>
+        internal static byte[] Decrypt(byte[] encryptedContent)
+        {
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = Key();
+                return aes.DecryptCbc(encryptedContent.AsSpan(16), encryptedContent.AsSpan(0, 16));
+            }
         }
 
         /// <summary>
@@ -41,24 +52,30 @@ namespace BrariVan.Business.Inventory
             {
                 return text;
             }
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = Key();
-                return Convert.ToBase64String(aes.IV.Concat(aes.EncryptCbc(Encoding.UTF8.GetBytes(text), aes.IV)).ToArray());
-            }
+            return Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(text)));
         }
 
         /// <summary>
-        /// Undoes Encrypt.
+        /// Undoes Encrypt(string).
         /// </summary>
         internal static string Decrypt(string encryptedText)
         {
-            byte[] encrypted = Convert.FromBase64String(encryptedText);
-            using (Aes aes = Aes.Create())
+            return Encoding.UTF8.GetString(Decrypt(Convert.FromBase64String(encryptedText)));
+        }
+        #endregion
+
+        #region Private Methods
+        /// <summary>
+        /// Gets the component's key, making it on first use.
+        /// </summary>
+        private static byte[] Key()
+        {
+            string path = Path.Combine(RampComponentConfiguration.ConfigurationFolder, _keyFileName);
+            if (!File.Exists(path))
             {
-                aes.Key = Key();
-                return Encoding.UTF8.GetString(aes.DecryptCbc(encrypted.AsSpan(16), encrypted.AsSpan(0, 16)));
+                File.WriteAllBytes(path, RandomNumberGenerator.GetBytes(32));
             }
+            return File.ReadAllBytes(path);
         }
         #endregion
     }
