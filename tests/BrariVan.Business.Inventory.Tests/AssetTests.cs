@@ -12,7 +12,7 @@ using Xunit;
 
 namespace BrariVan.Business.Inventory.Tests
 {
-    /// <summary>J5-J9: asset operations, through the component as a host gets it.</summary>
+    /// <summary>Asset operations, through the component as a host gets it.</summary>
     [Collection("Store")]
     public class AssetTests
     {

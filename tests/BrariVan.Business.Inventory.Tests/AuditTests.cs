@@ -11,7 +11,7 @@ using Xunit;
 
 namespace BrariVan.Business.Inventory.Tests
 {
-    /// <summary>J13-J14: audits, queues, discovery and barcode, through the component as a host gets it.</summary>
+    /// <summary>Audits, queues, discovery and barcode, through the component as a host gets it.</summary>
     [Collection("Store")]
     public class AuditTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace BrariVan.Business.Inventory.Tests
 {
-    /// <summary>J1-J4: start, observer, security and data access, through the component as a host gets it.</summary>
+    /// <summary>Start, observer, security and data access, through the component as a host gets it.</summary>
     [Collection("Store")]
     public class ComponentTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace BrariVan.Business.Inventory.Tests
 {
     /// <summary>
-    /// The configuration jobs, run through Inventory.ConfigurationManager on a copy of the shipped configuration.
+    /// The configuration tests, run through Inventory.ConfigurationManager on a copy of the shipped configuration.
     /// </summary>
     [Collection("Store")]
     public class ConfigurationTests

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace BrariVan.Business.Inventory.Tests
 {
-    /// <summary>J10-J12: property and component definitions, items, hardware, products and search.</summary>
+    /// <summary>Property and component definitions, items, hardware, products and search.</summary>
     [Collection("Store")]
     public class ItemTests
     {

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace BrariVan.Business.Inventory.Tests
 {
-    /// <summary>J15-J16: software licensing, remote-control licences, attachments, password and preview.</summary>
+    /// <summary>Software licensing, remote-control licences, attachments, password and preview.</summary>
     [Collection("Store")]
     public class LicensingTests
     {
