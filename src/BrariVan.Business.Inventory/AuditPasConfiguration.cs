@@ -24,21 +24,21 @@ namespace BrariVan.Business.Inventory
             : base(string.Empty)
         {
             this._auditPASiniConfigLocator = ConfigurationLocatorFactory.GetSystemConfigurationLocator(_auditPASiniConfigLocatorKey);
-            AuditPasINIUtility _iniFile = LoadAuditPasFile();
-            this.InstallUserName = _iniFile.InstallUserName;
-            this.InstallPassword = _iniFile.InstallPassword;
-            this.ShareUserName = _iniFile.ShareUserName;
-            this.SharePassword = _iniFile.SharePassword;
+            AuditPasINIUtility iniFile = LoadAuditPasFile();
+            this.InstallUserName = iniFile.InstallUserName;
+            this.InstallPassword = iniFile.InstallPassword;
+            this.ShareUserName = iniFile.ShareUserName;
+            this.SharePassword = iniFile.SharePassword;
         }
 
         private AuditPasINIUtility LoadAuditPasFile()
         {
             using (BrariVan.Core.Configuration.Configuration configuration = ConfigurationFactory.GetInstance())
             {
-                ConfigurationSection _auditPasIniRootSection = configuration.GetRootSection(_auditPASiniConfigLocator);
-                if (_auditPasIniRootSection != null)
+                ConfigurationSection auditPasIniRootSection = configuration.GetRootSection(_auditPASiniConfigLocator);
+                if (auditPasIniRootSection != null)
                 {
-                    byte[] fileBytes = _auditPasIniRootSection.ConfigurationData.Content;
+                    byte[] fileBytes = auditPasIniRootSection.ConfigurationData.Content;
                     return new AuditPasINIUtility(fileBytes);
                 }
                 else
@@ -124,20 +124,20 @@ namespace BrariVan.Business.Inventory
         {
             using (BrariVan.Core.Configuration.Configuration configuration = ConfigurationFactory.GetInstance())
             {
-                ConfigurationSection _auditPasIniRootSection = configuration.GetRootSection(_auditPASiniConfigLocator);
-                if (_auditPasIniRootSection != null)
+                ConfigurationSection auditPasIniRootSection = configuration.GetRootSection(_auditPASiniConfigLocator);
+                if (auditPasIniRootSection != null)
                 {
-                    AuditPasINIUtility _iniFile = LoadAuditPasFile();
-                    _iniFile.InstallUserName = this.InstallUserName;
-                    _iniFile.InstallPassword = this.InstallPassword;
-                    _iniFile.ShareUserName = this.ShareUserName;
-                    _iniFile.SharePassword = this.SharePassword;
-                    System.IO.Stream IOStream = _iniFile.EncryptedFile();
+                    AuditPasINIUtility iniFile = LoadAuditPasFile();
+                    iniFile.InstallUserName = this.InstallUserName;
+                    iniFile.InstallPassword = this.InstallPassword;
+                    iniFile.ShareUserName = this.ShareUserName;
+                    iniFile.SharePassword = this.SharePassword;
+                    System.IO.Stream IOStream = iniFile.EncryptedFile();
                     byte[] byteArr = new byte[IOStream.Length];
                     IOStream.Read(byteArr, 0, (int)IOStream.Length);
                     IOStream.Close();
-                    _auditPasIniRootSection.ConfigurationData.Content = byteArr;
-                    configuration.SetSection(_auditPASiniConfigLocator, _auditPasIniRootSection);
+                    auditPasIniRootSection.ConfigurationData.Content = byteArr;
+                    configuration.SetSection(_auditPASiniConfigLocator, auditPasIniRootSection);
                 }
             }
         }

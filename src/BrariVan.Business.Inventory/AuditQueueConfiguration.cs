@@ -25,7 +25,7 @@ namespace BrariVan.Business.Inventory
         private const string  _auditQueueConfigSectionName                 = "Audit Queue";
 
         private const string  _auditQueueConfigSubSectionEnabledKey        = "Enabled";
-        private const string  _auditQueueConfigSubSectionAuditRefreshKey       = "Auto Refresh";
+        private const string  _auditQueueConfigSubSectionAutoRefreshKey       = "Auto Refresh";
         private const string _auditQueueConfigSubSectionAutoRefreshHistoryKey = "Auto Refresh History";
 
         private bool _enabled;
@@ -70,7 +70,7 @@ namespace BrariVan.Business.Inventory
                 {
                     this._autoRefresh = value;
 
-                    ConfigurationUpdateFlags[_auditQueueConfigSubSectionAuditRefreshKey] = true;
+                    ConfigurationUpdateFlags[_auditQueueConfigSubSectionAutoRefreshKey] = true;
                 }
             }
         }
@@ -127,9 +127,9 @@ namespace BrariVan.Business.Inventory
                         {
                             iNIWrapper.WriteINIValue(_auditScheduleConfigSectionName, _auditQueueConfigSubSectionEnabledKey, Convert.ToInt32(Enabled).ToString());
                         }
-                        if (ConfigurationUpdateFlags[_auditQueueConfigSubSectionAuditRefreshKey])
+                        if (ConfigurationUpdateFlags[_auditQueueConfigSubSectionAutoRefreshKey])
                         {
-                            iNIWrapper.WriteINIValue(_auditQueueConfigSectionName, _auditQueueConfigSubSectionAuditRefreshKey, Convert.ToInt32(this.AutoRefresh).ToString());
+                            iNIWrapper.WriteINIValue(_auditQueueConfigSectionName, _auditQueueConfigSubSectionAutoRefreshKey, Convert.ToInt32(this.AutoRefresh).ToString());
                         }
                         if (ConfigurationUpdateFlags[_auditQueueConfigSubSectionAutoRefreshHistoryKey])
                         {
@@ -175,7 +175,7 @@ namespace BrariVan.Business.Inventory
                         this._enabled = Convert.ToBoolean( enableState );
 
                         int autoRefreshState = 1;
-                        autoRefreshState = int.TryParse( iNIWrapper.GetINIValue( _auditQueueConfigSectionName, _auditQueueConfigSubSectionAuditRefreshKey ), out autoRefreshState ) ? autoRefreshState : 1;
+                        autoRefreshState = int.TryParse( iNIWrapper.GetINIValue( _auditQueueConfigSectionName, _auditQueueConfigSubSectionAutoRefreshKey ), out autoRefreshState ) ? autoRefreshState : 1;
                         this._autoRefresh = Convert.ToBoolean(autoRefreshState);
 
                         int autoRefreshHistoryState = 1;

@@ -29,7 +29,7 @@ namespace BrariVan.Business.Inventory
         private bool _auditOnceDaily;
         private int  _auditInterval;
         private DateTime _auditScheduledTime;
-        private readonly DateTime _timeValue = new DateTime(1899, 12, 30);
+        private readonly DateTime _oleAutomationEpoch = new DateTime(1899, 12, 30);
 
         private ConfigurationLocator _auditSchedulingConfigLocator;
 
@@ -198,7 +198,7 @@ namespace BrariVan.Business.Inventory
                                     // Zero out the "Next Scan" field
                                     DateTime tDTemp = DateTime.Now;
                                     DateTime tDDate = tDTemp.Date;
-                                    TimeSpan tTSTime = tDDate - _timeValue;
+                                    TimeSpan tTSTime = tDDate - _oleAutomationEpoch;
                                     Double tDDays = tTSTime.TotalDays;
 
                                     auditSchedulingConfigurationData.WriteINIValue(_auditSchedulingSectionName, _auditNextScanKey, tDDays.ToString());
@@ -207,7 +207,7 @@ namespace BrariVan.Business.Inventory
                                 {
                                     DateTime tDTemp = DateTime.Now;
                                     tDTemp = tDTemp.AddMinutes(Convert.ToDouble(this.AuditInterval));
-                                    TimeSpan tTSTime = tDTemp - _timeValue;
+                                    TimeSpan tTSTime = tDTemp - _oleAutomationEpoch;
                                     Double tDDays = tTSTime.TotalDays;
 
                                     auditSchedulingConfigurationData.WriteINIValue(_auditSchedulingSectionName, _auditNextScanKey, tDDays.ToString());
@@ -307,9 +307,7 @@ namespace BrariVan.Business.Inventory
         /// <returns>A double.</returns>
         private double ConvertTimeToDouble(DateTime time)
         {
-            DateTime tempTime = time;
-
-            double tempDoubleValue = tempTime.TimeOfDay.TotalDays;
+            double tempDoubleValue = time.TimeOfDay.TotalDays;
 
             return tempDoubleValue;
         }

@@ -97,9 +97,9 @@ namespace BrariVan.Business.Inventory
 
                 if ( monitorConfigRootSection != null)
                 {
-                    byte[] content2 = monitorConfigRootSection.ConfigurationData.Content;
+                    byte[] monitorConfigContent = monitorConfigRootSection.ConfigurationData.Content;
 
-                    INIWrapper iniMonitorConfigFile = INIHandler.ConvertByteArrayToFile(_monitorConfigFile, content2);
+                    INIWrapper iniMonitorConfigFile = INIHandler.ConvertByteArrayToFile(_monitorConfigFile, monitorConfigContent);
                     try
                     {
                         int temp;
@@ -340,16 +340,16 @@ namespace BrariVan.Business.Inventory
 		/// <param name="latestComponentRootSection"></param>
         protected override void SaveChangesCore(ConfigurationSection latestComponentRootSection)
         {
-            bool audit = (ConfigurationUpdateFlags[_shareUserKey] || ConfigurationUpdateFlags[_sharePasswordKey]);
-            bool audit2 = (ConfigurationUpdateFlags[_serverNameKey] || ConfigurationUpdateFlags[_serverPortKey] || ConfigurationUpdateFlags[_serverProtocolKey] || ConfigurationUpdateFlags[_serverRealmKey] || ConfigurationUpdateFlags[_serverShareKey] || ConfigurationUpdateFlags[_clientListenPortKey]);
+            bool auditPas = (ConfigurationUpdateFlags[_shareUserKey] || ConfigurationUpdateFlags[_sharePasswordKey]);
+            bool auditConfig = (ConfigurationUpdateFlags[_serverNameKey] || ConfigurationUpdateFlags[_serverPortKey] || ConfigurationUpdateFlags[_serverProtocolKey] || ConfigurationUpdateFlags[_serverRealmKey] || ConfigurationUpdateFlags[_serverShareKey] || ConfigurationUpdateFlags[_clientListenPortKey]);
             bool monitor = (ConfigurationUpdateFlags[_serverEnabledKey] || ConfigurationUpdateFlags[_serverPortKey]);
 
-            if (audit)
+            if (auditPas)
             {
                 SaveAuditPas();
             }
 
-            if (audit2)
+            if (auditConfig)
             {
                 SaveAuditCFG();
             }
@@ -430,7 +430,7 @@ namespace BrariVan.Business.Inventory
                     {
                         if (ConfigurationUpdateFlags[_clientListenPortKey])
                         {
-                            modifier.WriteINIValue(_macAuditSectionName, _clientListenPortKey, Convert.ToInt32(ClientListenPort).ToString());
+                            modifier.WriteINIValue(_macAuditSectionName, _clientListenPortKey, ClientListenPort.ToString());
                         }
 
                         if (ConfigurationUpdateFlags[_serverNameKey] || ConfigurationUpdateFlags[_serverPortKey] || ConfigurationUpdateFlags[_serverProtocolKey] || ConfigurationUpdateFlags[_serverRealmKey] || ConfigurationUpdateFlags[_serverShareKey])
@@ -535,9 +535,7 @@ namespace BrariVan.Business.Inventory
                 ipaddress = _serverName;
             }
             String[] urlparameters = {GetProtocol(_protocol), GetTransport(_protocol), domainUser, ipaddress };
-            String URL = string.Format("{0}:/{1}/{2}{3}",urlparameters);
-            
-            return URL;
+            return string.Format("{0}:/{1}/{2}{3}",urlparameters);
         }
         private string GetProtocol(MacAuditServerConnectionType macAuditServerConnectionType)
         {
@@ -608,19 +606,19 @@ namespace BrariVan.Business.Inventory
 		/// <summary>
 		/// Gets the connection type from the url
 		/// </summary>
-		/// <param name="macAuditServerConnectionType"></param>
+		/// <param name="protocol"></param>
 		/// <returns></returns>
-        private MacAuditServerConnectionType GetConnectionType(string macAuditServerConnectionType)
+        private MacAuditServerConnectionType GetConnectionType(string protocol)
         {
-            if (macAuditServerConnectionType.ToLower().Equals(GetProtocol(MacAuditServerConnectionType.AFP)))
+            if (protocol.ToLower().Equals(GetProtocol(MacAuditServerConnectionType.AFP)))
             {
                 return MacAuditServerConnectionType.AFP;
             }
-            else if (macAuditServerConnectionType.ToLower().Equals(GetProtocol(MacAuditServerConnectionType.SMB)))
+            else if (protocol.ToLower().Equals(GetProtocol(MacAuditServerConnectionType.SMB)))
             {
                 return MacAuditServerConnectionType.SMB;
             }
-            else if (macAuditServerConnectionType.ToLower().Equals(GetProtocol(MacAuditServerConnectionType.SOAP)))
+            else if (protocol.ToLower().Equals(GetProtocol(MacAuditServerConnectionType.SOAP)))
             {
                 return MacAuditServerConnectionType.SOAP;                        
             }
