@@ -17,7 +17,7 @@ namespace BrariVan.Business.Inventory
         #region Constants
         private static readonly string _auditExecutionSectionName = "Audit";
         private static readonly string _auditExecutionConfigLocatorKey = "AuditConfig";
-        private static readonly string _auditExecutionConfigFileName = "AuditCgf.ini";
+        private static readonly string _auditExecutionConfigFileName = "Auditcfg.ini";
         private const string _runOnceKey = "RunOnce";
         private const string _sundayKey = "SUN";
         private const string _mondayKey = "MON";

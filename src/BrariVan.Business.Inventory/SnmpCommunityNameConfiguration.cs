@@ -116,7 +116,7 @@ namespace BrariVan.Business.Inventory
 
             using (_dbSession = _dbSession.Connect())
             {
-                ConfigurationEntryCollection configurationEntries = (ConfigurationEntryCollection)BrariVan.Core.DAO.Configuration.ConfigurationEntryDAO.Instance().FindConfigurationEntriesByKeyName(_dbSession, arrList);
+                ConfigurationEntryCollection configurationEntries = BrariVan.Core.DAO.Configuration.ConfigurationEntryDAO.Instance().FindConfigurationEntriesByKeyName(_dbSession, arrList);
 
                 if (configurationEntries.ContainsEntryWithKeyName(_snmpCommunityKey) == true)
                 {
